@@ -161,6 +161,7 @@ namespace ActiveDjConsoleNetApi
         public void AboutBox()
         {
             AboutBoxForm fForm = new AboutBoxForm();
+            fForm.m_djConsole = this;
             fForm.ShowDialog();
         }
 

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using static ActiveDjConsoleNetApi;
+using ActiveDjConsoleNetApi;
 
 namespace DjConsRenvatecEngWrapper
 {
