@@ -800,7 +800,8 @@ public partial class FormMain : System.Windows.Forms.Form
 		// The unsaved flag is set only when there were items to remove.
 		if (nItemsCount > 0) {
 			for (int nItemsIndex = 0; nItemsIndex < nItemsCount; nItemsIndex++) {
-				string strItemName = m_djConsole.MidiDjConsole.ProfileItemNameGet(nItemsIndex);
+				// Each removal moves the next item to index 0.
+				string strItemName = m_djConsole.MidiDjConsole.ProfileItemNameGet(0);
 				m_djConsole.MidiDjConsole.ProfileItemRemove(strItemName);
 			}
 			m_frmItem.m_bItemAddedOrModified = true;

@@ -314,7 +314,7 @@ namespace PianoKeyboard
             EnumMidiDevices();
 
             //create the virtual piano keyboard (notes 36 to 83) and position it
-            m_hWndPianoKeyboard = m_djConsole.MidiVirtualKeyboard.Create(this.Handle, PicturePiano.Left, PicturePiano.Top, PicturePiano.Width, PicturePiano.Height, (short)36, (short)83, false, enumDjcMidiKeyboardOrientations.DJC_MIDI_KEYBOARD_ORIENTATIONS_BOTTOM);
+            m_hWndPianoKeyboard = m_djConsole.MidiVirtualKeyboard.Create(this.Handle, PicturePiano.Left, PicturePiano.Top, PicturePiano.Width, PicturePiano.Height, (short)36, (short)83, true, enumDjcMidiKeyboardOrientations.DJC_MIDI_KEYBOARD_ORIENTATIONS_BOTTOM);
 
             // Read, change, write back, so every setting other than the two pressed-key colors
             // keeps its current value.
