@@ -23,7 +23,6 @@ namespace ActiveDjConsoleNetApi.Tests
         public LibraryTests()
         {
             Assert.Equal(enumDjcErrorCodes.ERR_DJC_NOERROR, api.Init());
-            api.MidiDevices.Reset();
         }
 
         public void Dispose()
