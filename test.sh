@@ -5,4 +5,4 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build tests/Tests.csproj
 xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
-    tests/bin/Debug/net48/ActiveDjConsoleNetApi.Tests.dll -noshadow
+    tests/bin/Debug/net48/ActiveDjConsoleNetApi.Tests.dll -noshadow -noappdomain

@@ -13,20 +13,41 @@ namespace ActiveDjConsoleNetApi.Tests
     /// </summary>
     static class Modal
     {
+        /// <summary>How many Run calls are active; only the innermost one answers.</summary>
+        static int s_depth;
+
         public static void Run(Action show, Action<Form> answer)
         {
-            var answered = new HashSet<Form>();
-            var timer = new Timer { Interval = 30 };
-            timer.Tick += (s, e) =>
+            int depth = ++s_depth;
+            // Windows already open, such as the one whose answer runs this, aren't this call's.
+            var answered = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            int before = answered.Count;
+            EventHandler tick = null;
+            tick = (s, e) =>
             {
+                if (depth != s_depth) return;
                 Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
                 if (modal == null) return;
                 answered.Add(modal);
-                answer(modal);
+                // A timer doesn't tick while its handler runs, so another one watches for the
+                // windows that the answer opens.
+                var inner = new Timer { Interval = 30 };
+                inner.Tick += tick;
+                inner.Start();
+                try { answer(modal); } finally { inner.Dispose(); }
             };
+            var timer = new Timer { Interval = 30 };
+            timer.Tick += tick;
             timer.Start();
-            try { show(); } finally { timer.Dispose(); }
-            Assert.True(answered.Count > 0, "no modal window was shown");
+            try { show(); } finally { timer.Dispose(); s_depth--; }
+            Assert.True(answered.Count > before, "no modal window was shown");
+        }
+
+        /// <summary>The text of one of Mono's message boxes, which it draws and keeps privately.</summary>
+        public static string Text(Form box)
+        {
+            FieldInfo field = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return field != null ? (string)field.GetValue(box) : box.Text;
         }
 
         /// <summary>Answers each message box that the action shows and returns their texts.</summary>
@@ -35,9 +56,7 @@ namespace ActiveDjConsoleNetApi.Tests
             var texts = new List<string>();
             Run(show, box =>
             {
-                // Mono's message box draws its text, which it keeps in a private field.
-                FieldInfo field = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                texts.Add(field != null ? (string)field.GetValue(box) : box.Text);
+                texts.Add(Text(box));
                 box.DialogResult = answer;
                 box.Close();
             });
@@ -47,6 +66,15 @@ namespace ActiveDjConsoleNetApi.Tests
         public static string MessageBox(Action show, DialogResult answer = DialogResult.OK)
         {
             return string.Join("\n", MessageBoxes(show, answer));
+        }
+
+        /// <summary>Types a path into Mono's file dialog and accepts it.</summary>
+        public static void ChooseFile(Form dialog, string path)
+        {
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+            all(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+            ((Button)dialog.AcceptButton).PerformClick();
         }
 
         /// <summary>Calls a private method of the form, as its control's event would.</summary>

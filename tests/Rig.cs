@@ -28,6 +28,11 @@ namespace ActiveDjConsoleNetApi.Tests
                 "out\t06F8\tB105\tAcme\tConsole\tconsole-out.midi\n" +
                 "out\t0001\t0002\tSynthCo\tSynth\tsynth-out.midi\n" + extraLines);
             Environment.SetEnvironmentVariable("DJC_PORTS", PortsFile);
+            Reload();
+        }
+
+        public void Reload()
+        {
             // The engine lives as long as the process: a reset makes it read this file now rather
             // than see a change of devices a moment later.
             var api = new ActiveDjConsoleNetApi();

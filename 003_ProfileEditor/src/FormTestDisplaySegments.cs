@@ -222,8 +222,16 @@ namespace ProfileEditor
 			IntPtr hwnd = this.TextCell.Handle;
             // OR-ing keeps the existing style bits and adds only ES_NUMBER. Reading Handle creates
             // the window if it doesn't exist yet.
+            try
+            {
             dwStyle = GetWindowLong(hwnd.ToInt32(), GWL_STYLE);
             SetWindowLong(TextCell.Handle.ToInt32(), GWL_STYLE, dwStyle | ES_NUMBER); 
+            }
+            catch (EntryPointNotFoundException)
+            {
+                // Mono's user32 has no SetWindowLongA: the box then takes any text, and
+                // CommandSymbolShow_Click still refuses what isn't a cell number.
+            }
         }
 
         private void CommandClose_Click(object sender, System.EventArgs e)
