@@ -1058,25 +1058,11 @@ i16 djcMidiDjConsoleProfileButtonMidiCmdGet(i32 hWndCtrl, const char16_t* strIte
     return NOERROR;
 }
 
-i16 djcMidiDjConsoleProfileRangeMidiCmdGet(i32 hWndCtrl, const char16_t* strItemName, i16* p0, i16* p1, i16* p2) {
-    LOCK;
-    MAPPING(strItemName, item->type == RANGE);
-    *p0 = item->range[0], *p1 = item->range[1], *p2 = item->range[2];
-    return NOERROR;
-}
-
 i16 djcMidiDjConsoleProfileLedMidiCmdGet(i32 hWndCtrl, const char16_t* strItemName, i16* p0, i16* p1, i16* p2, i16* p3, i16* p4, i16* p5, i16* p6) {
     LOCK;
     MAPPING(strItemName, IS_LED);
     i16* out[7] = {p0, p1, p2, p3, p4, p5, p6};
     for (int i = 0; i < 7; i++) *out[i] = item->led[i];
-    return NOERROR;
-}
-
-i16 djcMidiDjConsoleProfileDisplayMidiCmdGet(i32 hWndCtrl, const char16_t* strItemName, i16* p0, i16* p1, i16* p2) {
-    LOCK;
-    MAPPING(strItemName, item->type == DISPLAY);
-    *p0 = item->range[0], *p1 = item->range[1], *p2 = item->range[2];
     return NOERROR;
 }
 
@@ -1088,13 +1074,6 @@ i16 djcMidiDjConsoleProfileButtonMidiCmdSet(i32 hWndCtrl, const char16_t* strIte
     return NOERROR;
 }
 
-i16 djcMidiDjConsoleProfileRangeMidiCmdSet(i32 hWndCtrl, const char16_t* strItemName, i16 p0, i16 p1, i16 p2) {
-    LOCK;
-    MAPPING(strItemName, item->type == RANGE);
-    item->range[0] = p0, item->range[1] = p1, item->range[2] = p2;
-    return NOERROR;
-}
-
 i16 djcMidiDjConsoleProfileLedMidiCmdSet(i32 hWndCtrl, const char16_t* strItemName, i16 p0, i16 p1, i16 p2, i16 p3, i16 p4, i16 p5, i16 p6) {
     LOCK;
     MAPPING(strItemName, IS_LED);
@@ -1103,11 +1082,35 @@ i16 djcMidiDjConsoleProfileLedMidiCmdSet(i32 hWndCtrl, const char16_t* strItemNa
     return NOERROR;
 }
 
-i16 djcMidiDjConsoleProfileDisplayMidiCmdSet(i32 hWndCtrl, const char16_t* strItemName, i16 p0, i16 p1, i16 p2) {
+// Ranges and displays map the same three values.
+static i16 rangeGet(i32 hWndCtrl, const char16_t* strItemName, int type, i16* p0, i16* p1, i16* p2) {
     LOCK;
-    MAPPING(strItemName, item->type == DISPLAY);
+    MAPPING(strItemName, item->type == type);
+    *p0 = item->range[0], *p1 = item->range[1], *p2 = item->range[2];
+    return NOERROR;
+}
+
+static i16 rangeSet(i32 hWndCtrl, const char16_t* strItemName, int type, i16 p0, i16 p1, i16 p2) {
+    LOCK;
+    MAPPING(strItemName, item->type == type);
     item->range[0] = p0, item->range[1] = p1, item->range[2] = p2;
     return NOERROR;
+}
+
+i16 djcMidiDjConsoleProfileRangeMidiCmdGet(i32 hWndCtrl, const char16_t* strItemName, i16* p0, i16* p1, i16* p2) {
+    return rangeGet(hWndCtrl, strItemName, RANGE, p0, p1, p2);
+}
+
+i16 djcMidiDjConsoleProfileDisplayMidiCmdGet(i32 hWndCtrl, const char16_t* strItemName, i16* p0, i16* p1, i16* p2) {
+    return rangeGet(hWndCtrl, strItemName, DISPLAY, p0, p1, p2);
+}
+
+i16 djcMidiDjConsoleProfileRangeMidiCmdSet(i32 hWndCtrl, const char16_t* strItemName, i16 p0, i16 p1, i16 p2) {
+    return rangeSet(hWndCtrl, strItemName, RANGE, p0, p1, p2);
+}
+
+i16 djcMidiDjConsoleProfileDisplayMidiCmdSet(i32 hWndCtrl, const char16_t* strItemName, i16 p0, i16 p1, i16 p2) {
+    return rangeSet(hWndCtrl, strItemName, DISPLAY, p0, p1, p2);
 }
 
 // Finds the item whose mapping of the given kind equals all the values given.
