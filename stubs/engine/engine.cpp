@@ -91,7 +91,6 @@ struct OpenPort {
 };
 
 struct Task {  // a simulated LED blink or a display scroll, stepped by the poller thread
-    int ctrl = 0;
     long due = 0;
     int delay = 0, step = 0;
     i16 channel = 0, command = 0, data = 0, commandOff = 0, dataOff = 0;  // blink
