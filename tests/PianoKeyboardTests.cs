@@ -110,10 +110,13 @@ namespace ActiveDjConsoleNetApi.Tests
             Modal.Call(form, "CommandReset_Click");
             Assert.False(Api.MidiDevices.IsOpened(Modal.Field<short>(form, "m_nIdOutputDevice")));
 
-            File.AppendAllText(rig.PortsFile, "in\t0001\t0003\tSynthCo\tKeys\tkeys-in.midi\n");
-            string prompt = Modal.MessageBox(() => Assert.True(Rig.WaitFor(() => form.ComboMidiInputs.Items.Count == 2)), DialogResult.Yes);
+            // With no output left the list is greyed; a new output enables it again.
+            File.WriteAllLines(rig.PortsFile, File.ReadAllLines(rig.PortsFile).Where(l => !l.StartsWith("out")));
+            Modal.MessageBox(() => Assert.True(Rig.WaitFor(() => !form.ComboMidiOutputs.Enabled)), DialogResult.Yes);
+            File.AppendAllText(rig.PortsFile, "out\t0001\t0002\tSynthCo\tSynth\tsynth-out.midi\n");
+            string prompt = Modal.MessageBox(() => Assert.True(Rig.WaitFor(() => form.ComboMidiOutputs.Enabled)), DialogResult.Yes);
             Assert.StartsWith("A change occurred inside the configuration of MIDI devices", prompt);
-            Assert.Equal("Keys", form.ComboMidiInputs.Items[1]);
+            Assert.Equal(new object[] { "Synth" }, form.ComboMidiOutputs.Items.Cast<object>());
         }
 
         [Fact]

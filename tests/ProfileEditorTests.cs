@@ -430,10 +430,13 @@ namespace ActiveDjConsoleNetApi.Tests
         [Fact]
         public void P11_DevicesChangedPrompt()
         {
+            // With no input left the list is greyed; a new input enables it again.
+            File.WriteAllLines(rig.PortsFile, File.ReadAllLines(rig.PortsFile).Where(l => !l.StartsWith("in")));
+            Modal.MessageBox(() => Assert.True(Rig.WaitFor(() => !form.ComboMidiInputs.Enabled)), DialogResult.Yes);
             File.AppendAllText(rig.PortsFile, "in\t0001\t0003\tSynthCo\tKeys\tkeys-in.midi\n");
-            string prompt = Modal.MessageBox(() => Assert.True(Rig.WaitFor(() => form.ComboMidiInputs.Items.Count == 2)), DialogResult.Yes);
+            string prompt = Modal.MessageBox(() => Assert.True(Rig.WaitFor(() => form.ComboMidiInputs.Enabled)), DialogResult.Yes);
             Assert.StartsWith("A change occurred inside the configuration of MIDI devices", prompt);
-            Assert.Equal("Keys", form.ComboMidiInputs.Items[1]);
+            Assert.Equal(new object[] { "Keys" }, form.ComboMidiInputs.Items.Cast<object>());
         }
     }
 }

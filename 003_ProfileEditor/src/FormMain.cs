@@ -249,6 +249,7 @@ public partial class FormMain : System.Windows.Forms.Form
 			ComboMidiInputs.Items.Add(strEnumeratedDeviceName);
 		}
 		if (nEnumeratedDevices > 0) {
+			ComboMidiInputs.Enabled = true;
 			ComboMidiInputs.SelectedIndex = 0;
 		} else {
 			ComboMidiInputs.Enabled = false;
@@ -262,6 +263,7 @@ public partial class FormMain : System.Windows.Forms.Form
 			ComboMidiOutputs.Items.Add(strEnumeratedDeviceName);
 		}
 		if (nEnumeratedDevices > 0) {
+			ComboMidiOutputs.Enabled = true;
 			ComboMidiOutputs.SelectedIndex = 0;
 		} else {
 			ComboMidiOutputs.Enabled = false;

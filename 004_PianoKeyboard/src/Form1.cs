@@ -211,6 +211,7 @@ namespace PianoKeyboard
             }
             if (nDevices > 0)
             {
+                ComboMidiInputs.Enabled = true;
                 ComboMidiInputs.SelectedIndex = 0;
             }
             else
@@ -230,6 +231,7 @@ namespace PianoKeyboard
             }
             if (nDevices > 0)
             {
+                ComboMidiOutputs.Enabled = true;
                 ComboMidiOutputs.SelectedIndex = 0;
             }
             else
