@@ -29,9 +29,6 @@ namespace ActiveDjConsoleNetApi.Tests
                 Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
                 if (modal == null) return;
                 answered.Add(modal);
-                // Some of these windows are kept for reuse by the program and never disposed; a
-                // finalizer run at exit, once GDI+ has shut down, would crash the process.
-                GC.SuppressFinalize(modal);
                 // A timer doesn't tick while its handler runs, so another one watches for the
                 // windows that the answer opens.
                 var inner = new Timer { Interval = 30 };

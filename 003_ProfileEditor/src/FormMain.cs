@@ -384,6 +384,9 @@ public partial class FormMain : System.Windows.Forms.Form
 				}
 			}
 		}
+		// Disposed now: finalized at exit, a dialog that owns message boxes lays itself out with
+		// fonts that Mono may have finalized first.
+		m_frmItem.Dispose();
 		//Engine termination
 		m_djConsole.Dispose();
 	}
@@ -832,6 +835,7 @@ public partial class FormMain : System.Windows.Forms.Form
 		var frmTestDisplaySegments = new FormTestDisplaySegments();
 		frmTestDisplaySegments.m_djConsole = m_djConsole;
 		frmTestDisplaySegments.ShowDialog();
+		frmTestDisplaySegments.Dispose();
 	}
 
 	private void mnuHelpGuide_Click(System.Object sender, System.EventArgs e)
