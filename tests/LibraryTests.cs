@@ -65,7 +65,7 @@ namespace ActiveDjConsoleNetApi.Tests
             Assert.Equal(enumDjcErrorCodes.ERR_DJC_ALREADY_INITIALIZED, api.Init());
             api.Dispose();
             Assert.Equal(enumDjcErrorCodes.ERR_DJC_NOERROR, api.Init());
-            Assert.Equal("1.0.0", api.GetEngineVersion().Trim());
+            Assert.Equal("1.0.0", api.GetEngineVersion());
             Assert.Equal("1.0.0.0", api.GetControlVersion());
             Assert.Equal("ActiveDjConsoleNetApi", api.GetControlTitle());
 

@@ -270,9 +270,9 @@ namespace ActiveDjConsoleNetApi
             {
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 string strName = new string(Name);
-                // The string keeps all 1024 chars; Trim drops padding and whitespace but not '\0'
-                // chars, so any NUL fill after the name remains.
-                return strName.Trim();
+                // The string keeps all 1024 chars; the NUL fill after the name is dropped, then
+                // any padding and whitespace.
+                return strName.TrimEnd('\0').Trim();
             }
             else
             {
@@ -291,7 +291,7 @@ namespace ActiveDjConsoleNetApi
             {
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 string strName = new string(Name);
-                return strName.Trim(); 
+                return strName.TrimEnd('\0').Trim(); 
             }
             else
             {

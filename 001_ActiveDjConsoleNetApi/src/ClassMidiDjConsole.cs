@@ -207,11 +207,10 @@ namespace ActiveDjConsoleNetApi
             {
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
-                // new String(pChr) keeps all 1024 chars, including the unused '\0' tail. Trim
-                // removes whitespace but not '\0', so any unused tail stays in the returned
-                // string.
+                // new String(pChr) keeps all 1024 chars, including the unused '\0' tail, which is
+                // dropped before Trim removes whitespace.
                 String strRet = new String(pChr);
-                return strRet.Trim();
+                return strRet.TrimEnd('\0').Trim();
             }
             else
             {
@@ -237,7 +236,7 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.Trim();
+                return strRet.TrimEnd('\0').Trim();
             }
             else
             {
@@ -324,7 +323,7 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.Trim();
+                return strRet.TrimEnd('\0').Trim();
             }
             else
             {
@@ -357,7 +356,7 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.Trim();
+                return strRet.TrimEnd('\0').Trim();
             }
             else
             {
@@ -498,7 +497,7 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.Trim();
+                return strRet.TrimEnd('\0').Trim();
             }
             else
             {
@@ -522,7 +521,7 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.Trim();
+                return strRet.TrimEnd('\0').Trim();
             }
             else
             {
@@ -551,7 +550,7 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.Trim();
+                return strRet.TrimEnd('\0').Trim();
             }
             else
             {
@@ -575,7 +574,7 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.Trim();
+                return strRet.TrimEnd('\0').Trim();
             }
             else
             {
@@ -628,7 +627,7 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.Trim();
+                return strRet.TrimEnd('\0').Trim();
             }
             else
             {
@@ -714,7 +713,7 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.Trim();
+                return strRet.TrimEnd('\0').Trim();
             }
             else
             {

@@ -165,10 +165,11 @@ static wstr utf16(const std::string& s) {
 }
 static wstr text(const char16_t* s) { return s ? wstr(s) : wstr(); }
 
-// Writes s into a caller's buffer and fills the rest with blanks, as the callers' Trim() expects.
+// Writes s into a caller's buffer and ends it with a NUL where there is room, as a native engine
+// does; the rest of the buffer is left as it was.
 template <class C, class S> static int put(const S& s, C* buffer, int length) {
     if (!buffer || (int)s.size() > length) return fail(BUFFER_TOO_SMALL);
-    for (int i = 0; i < length; i++) buffer[i] = i < (int)s.size() ? (C)s[i] : (C)' ';
+    for (int i = 0; i < length && i <= (int)s.size(); i++) buffer[i] = i < (int)s.size() ? (C)s[i] : (C)0;
     return NOERROR;
 }
 template <class S> static int put(const S& s, char16_t* buffer, i32* length) {

@@ -156,10 +156,9 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 // The whole 1024-char array becomes the string, including unused trailing
-                // characters. Trim removes whitespace only, not '\0', so padding the engine leaves
-                // as nulls stays in the result.
+                // characters: the '\0' tail is dropped, then Trim removes whitespace.
                 string strName = new string(pBuffer);
-                strName = strName.Trim();
+                strName = strName.TrimEnd('\0').Trim();
                 return strName;
             }
             else
@@ -188,7 +187,7 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.Trim();
+                strName = strName.TrimEnd('\0').Trim();
                 return strName;
             }
             else
@@ -263,7 +262,7 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.Trim();
+                strName = strName.TrimEnd('\0').Trim();
                 return strName;
             }
             else
@@ -299,7 +298,7 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.Trim();
+                strName = strName.TrimEnd('\0').Trim();
                 return strName;
             }
             else
@@ -416,7 +415,7 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.Trim();
+                strName = strName.TrimEnd('\0').Trim();
                 return strName;
             }
             else
@@ -444,7 +443,7 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.Trim();
+                strName = strName.TrimEnd('\0').Trim();
                 return strName;
             }
             else
@@ -476,7 +475,7 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.Trim();
+                strName = strName.TrimEnd('\0').Trim();
                 return strName;
             }
             else
@@ -501,7 +500,7 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.Trim();
+                strName = strName.TrimEnd('\0').Trim();
                 return strName;
             }
             else
@@ -551,7 +550,7 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.Trim();
+                strName = strName.TrimEnd('\0').Trim();
                 return strName;
             }
             else
@@ -621,7 +620,7 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.Trim();
+                strName = strName.TrimEnd('\0').Trim();
                 return strName;
             }
             else

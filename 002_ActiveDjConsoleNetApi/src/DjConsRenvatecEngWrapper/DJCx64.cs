@@ -425,7 +425,7 @@ namespace DjConsRenvatecEngWrapper
             char[] charBuf = new char[256];
             djcGetVersion(charBuf, 256);
             string version = new string(charBuf);
-            return version;
+            return version.TrimEnd('\0');
         }
 
         public int GetLastError()

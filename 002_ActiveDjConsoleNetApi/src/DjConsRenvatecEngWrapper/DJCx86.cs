@@ -268,11 +268,11 @@ namespace DjConsRenvatecEngWrapper
             // Change them together, otherwise the DLL is told a capacity the array does not have.
             char[] buffer = new char[256];
             djcGetVersion(buffer, 256);
-            // new string(char[]) copies all 256 elements, so the result always has Length 256. It
-            // holds the version text followed by '\0' characters, because the array starts zeroed
-            // and elements the DLL does not write stay zero.
+            // new string(char[]) copies all 256 elements: the version text followed by '\0'
+            // characters, because the array starts zeroed and elements the DLL does not write stay
+            // zero. The '\0' tail is dropped.
             String szVersion = new string(buffer);
-            return (szVersion);
+            return (szVersion.TrimEnd('\0'));
         }
 
         public int GetLastError()
