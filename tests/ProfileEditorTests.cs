@@ -290,6 +290,13 @@ namespace ActiveDjConsoleNetApi.Tests
             Assert.Contains("Test profile", File.ReadAllText(path));
             Assert.False(Item.m_bItemAddedOrModified);
 
+            // A save that fails says so, keeps the changes unsaved and aborts the caller.
+            Item.m_bItemAddedOrModified = true;
+            Modal.SetField(form, "m_strProfilePathname", rig.PathOf("missing/profile.xml"));
+            Assert.StartsWith("Profile saving failed", Modal.MessageBox(() => Modal.Call(form, "mnuProfileSave_Click")));
+            Assert.True(Item.m_bItemAddedOrModified);
+            Assert.True(Modal.Field<bool>(form, "m_bCancelUnload"));
+
             Item.m_bItemAddedOrModified = true;
             Assert.StartsWith("The current profile has been modified without being saved",
                 Modal.MessageBox(() => Modal.Call(form, "mnuProfileNew_Click"), DialogResult.No));

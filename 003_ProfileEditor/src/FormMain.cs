@@ -366,8 +366,8 @@ public partial class FormMain : System.Windows.Forms.Form
 	}
 
 	/// <summary>
-	/// Answering No still exits; only a cancelled save keeps the form open. The engine is disposed
-	/// last, after any save has used it.
+	/// Answering No still exits; only a cancelled or failed save keeps the form open. The engine
+	/// is disposed last, after any save has used it.
 	/// </summary>
 	private void Form1_FormClosing(System.Object sender, System.Windows.Forms.FormClosingEventArgs e)
 	{
@@ -717,7 +717,7 @@ public partial class FormMain : System.Windows.Forms.Form
 	private void mnuProfileSave_Click(System.Object sender, System.EventArgs e)
 	{
 		// Cleared on entry so callers read only this call's outcome. It becomes true when the name
-		// is missing here or when the Save As dialog is cancelled.
+		// is missing here, when the Save As dialog is cancelled or when the save fails.
 		m_bCancelUnload = false;
 		// Abort saving if a message box is displayed...
 		if (TextProfileName.Text == "" || TextProfileName.Text.Substring(0, 1) == "<") {
@@ -743,10 +743,17 @@ public partial class FormMain : System.Windows.Forms.Form
 			return;
 		}
 		//Save profile to the specified file pathname as an XML text file.
+		ActiveDjConsoleNetApi.enumDjcErrorCodes nErr;
 		if (m_djConsole.MidiDjConsole.IsConnected(ref m_nIdInputDevice, ref m_nIdOutputDevice)) {
-			m_djConsole.MidiDjConsole.ProfileSave(m_strProfilePathname, true);
+			nErr = m_djConsole.MidiDjConsole.ProfileSave(m_strProfilePathname, true);
 		} else {
-			m_djConsole.MidiDjConsole.ProfileSaveWithoutDevice(m_strProfilePathname, true);
+			nErr = m_djConsole.MidiDjConsole.ProfileSaveWithoutDevice(m_strProfilePathname, true);
+		}
+		// A failed save keeps the changes marked unsaved and aborts the caller's operation.
+		if (nErr != ActiveDjConsoleNetApi.enumDjcErrorCodes.DJC_NOERROR) {
+			System.Windows.Forms.MessageBox.Show("Profile saving failed due to error " + nErr);
+			m_bCancelUnload = true;
+			return;
 		}
 		m_frmItem.m_bItemAddedOrModified = false;
 	}
