@@ -67,9 +67,11 @@ namespace ActiveDjConsoleNetApi.Tests
             rig.Send("F0 01 F7");
             rig.Send("90 3C 50");
             rig.Send("80 3C 00");
-            // Each note is forwarded, then played on the keyboard, whose notification sends it too.
-            Assert.True(Rig.WaitFor(() => rig.Lines().Length == 4));
-            Assert.Equal(new[] { "90 3C 50", "90 3C 64", "80 3C 00", "80 3C 00" }, rig.Lines());
+            // Each note is forwarded once; the keyboard's notification of it sends nothing more.
+            Assert.True(Rig.WaitFor(() => rig.Lines().Length == 2));
+            System.Threading.Thread.Sleep(100);
+            Application.DoEvents();
+            Assert.Equal(new[] { "90 3C 50", "80 3C 00" }, rig.Lines());
 
             Modal.Call(form, "CommandDisconnectDevices_Click");
             Assert.False(Api.MidiDevices.IsOpened(Modal.Field<short>(form, "m_nIdInputDevice")));
@@ -77,7 +79,7 @@ namespace ActiveDjConsoleNetApi.Tests
             rig.Send("90 3C 50");
             System.Threading.Thread.Sleep(100);
             Application.DoEvents();
-            Assert.Equal(4, rig.Lines().Length);
+            Assert.Equal(2, rig.Lines().Length);
         }
 
         [Fact]
@@ -141,10 +143,10 @@ namespace ActiveDjConsoleNetApi.Tests
             rig.Send("B0 07 40");
             rig.Send("C0 05");
             rig.Send("93 30 40");
-            Assert.True(Rig.WaitFor(() => rig.Lines().Length == 2));
+            Assert.True(Rig.WaitFor(() => rig.Lines().Length == 1));
             System.Threading.Thread.Sleep(100);
             Application.DoEvents();
-            Assert.Equal(new[] { "90 30 40", "90 30 64" }, rig.Lines());
+            Assert.Equal(new[] { "90 30 40" }, rig.Lines());
         }
     }
 }

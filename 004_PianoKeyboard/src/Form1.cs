@@ -26,6 +26,11 @@ namespace PianoKeyboard
         /// 0 for the lower octave, 1 for the higher; multiplied by 12 in the key handlers.
         /// </summary>
         int m_nOctave;
+        /// <summary>
+        /// Set while a note already forwarded from the input device is played on the keyboard, so
+        /// that its notification does not send it to the output again.
+        /// </summary>
+        bool m_bNoteForwarded;
 
         /// <summary>
         /// Disposed in Form1_FormClosing.
@@ -141,7 +146,9 @@ namespace PianoKeyboard
                     m_djConsole.MidiDevices.EventWriteShort(m_nIdOutputDevice, nMidiCommand, 0, nMidiData1, nMidiData2);
 
                     // show the result on the interface
+                    m_bNoteForwarded = true;
                     m_djConsole.MidiVirtualKeyboard.Note(m_hWndPianoKeyboard, nMidiData1, nMidiData2);
+                    m_bNoteForwarded = false;
                 }
             }
         }
@@ -159,17 +166,20 @@ namespace PianoKeyboard
             {
                 sAction = "";
                 // Mouse and simulated notes are both written to the output with a fixed velocity
-                // of 100 for note-on and 0 for note-off.
+                // of 100 for note-on and 0 for note-off; a note forwarded from the input device
+                // is written already and skipped here.
                 if (bPressed == 1)
                 {
                     // note on
-                    m_djConsole.MidiDevices.EventWriteShort(m_nIdOutputDevice, 0x90, 0, nNote, 100);
+                    if (!m_bNoteForwarded)
+                        m_djConsole.MidiDevices.EventWriteShort(m_nIdOutputDevice, 0x90, 0, nNote, 100);
                     sAction = "pressed";
                 }
                 else
                 {
                     // note off
-                    m_djConsole.MidiDevices.EventWriteShort(m_nIdOutputDevice, 0x80, 0, nNote, 0);
+                    if (!m_bNoteForwarded)
+                        m_djConsole.MidiDevices.EventWriteShort(m_nIdOutputDevice, 0x80, 0, nNote, 0);
                     sAction = "released";
                 }
                 // Nonzero bSimulated means the note was triggered through MidiVirtualKeyboard.Note
@@ -397,9 +407,10 @@ namespace PianoKeyboard
 
             //open MIDI output device
             djError = (enumDjcErrorCodes)m_djConsole.MidiDevices.Open(false, ComboMidiOutputs.SelectedIndex, ref m_nIdOutputDevice);
-            // Returning here leaves the input device open without a receive callback.
+            // On failure the input device is closed again, so nothing is left open.
             if (djError != enumDjcErrorCodes.DJC_NOERROR)
             {
+                m_djConsole.MidiDevices.Close(m_nIdInputDevice);
                 MessageBox.Show("MIDI output device opening failed due to error " + djError);
                 return;
             }
@@ -450,12 +461,13 @@ namespace PianoKeyboard
                     // 60 + 12 = 72.
                     m_djConsole.MidiVirtualKeyboard.Note(m_hWndPianoKeyboard, (short)(nKey + (m_nOctave * 12)), 100);
                     m_tMidiNotes[nKey].bPressed = true;
+                    m_tMidiNotes[nKey].nOctave = m_nOctave;
                 }
             }
         }
 
         /// <summary>
-        /// Releases every note bound to the key at the current octave.
+        /// Releases every note bound to the key at the octave it was pressed in.
         /// </summary>
         private void Form1_KeyUp(System.Object Sender, KeyEventArgs Args)
         {
@@ -463,7 +475,7 @@ namespace PianoKeyboard
             {
                 if (m_tMidiNotes[nKey].nAsciiKey == Convert.ToChar(Args.KeyCode))
                 {
-                    m_djConsole.MidiVirtualKeyboard.Note(m_hWndPianoKeyboard, (short)(nKey + (m_nOctave * 12)), 0);
+                    m_djConsole.MidiVirtualKeyboard.Note(m_hWndPianoKeyboard, (short)(nKey + (m_tMidiNotes[nKey].nOctave * 12)), 0);
                     m_tMidiNotes[nKey].bPressed = false;
                 }
             }
