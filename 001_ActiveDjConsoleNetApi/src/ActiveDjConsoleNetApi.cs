@@ -272,7 +272,8 @@ namespace ActiveDjConsoleNetApi
                 string strName = new string(Name);
                 // The string keeps all 1024 chars; the NUL fill after the name is dropped, then
                 // any padding and whitespace.
-                return strName.TrimEnd('\0').Trim();
+                strName = strName.TrimEnd('\0');
+                return strName.Trim();
             }
             else
             {
@@ -291,7 +292,8 @@ namespace ActiveDjConsoleNetApi
             {
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 string strName = new string(Name);
-                return strName.TrimEnd('\0').Trim(); 
+                strName = strName.TrimEnd('\0');
+                return strName.Trim(); 
             }
             else
             {

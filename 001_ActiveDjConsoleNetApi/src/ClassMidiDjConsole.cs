@@ -210,7 +210,8 @@ namespace ActiveDjConsoleNetApi
                 // new String(pChr) keeps all 1024 chars, including the unused '\0' tail, which is
                 // dropped before Trim removes whitespace.
                 String strRet = new String(pChr);
-                return strRet.TrimEnd('\0').Trim();
+                strRet = strRet.TrimEnd('\0');
+                return strRet.Trim();
             }
             else
             {
@@ -236,7 +237,8 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.TrimEnd('\0').Trim();
+                strRet = strRet.TrimEnd('\0');
+                return strRet.Trim();
             }
             else
             {
@@ -323,7 +325,8 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.TrimEnd('\0').Trim();
+                strRet = strRet.TrimEnd('\0');
+                return strRet.Trim();
             }
             else
             {
@@ -356,7 +359,8 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.TrimEnd('\0').Trim();
+                strRet = strRet.TrimEnd('\0');
+                return strRet.Trim();
             }
             else
             {
@@ -497,7 +501,8 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.TrimEnd('\0').Trim();
+                strRet = strRet.TrimEnd('\0');
+                return strRet.Trim();
             }
             else
             {
@@ -521,7 +526,8 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.TrimEnd('\0').Trim();
+                strRet = strRet.TrimEnd('\0');
+                return strRet.Trim();
             }
             else
             {
@@ -550,7 +556,8 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.TrimEnd('\0').Trim();
+                strRet = strRet.TrimEnd('\0');
+                return strRet.Trim();
             }
             else
             {
@@ -574,7 +581,8 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.TrimEnd('\0').Trim();
+                strRet = strRet.TrimEnd('\0');
+                return strRet.Trim();
             }
             else
             {
@@ -627,7 +635,8 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.TrimEnd('\0').Trim();
+                strRet = strRet.TrimEnd('\0');
+                return strRet.Trim();
             }
             else
             {
@@ -713,7 +722,8 @@ namespace ActiveDjConsoleNetApi
                 // All ok
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
                 String strRet = new String(pChr);
-                return strRet.TrimEnd('\0').Trim();
+                strRet = strRet.TrimEnd('\0');
+                return strRet.Trim();
             }
             else
             {

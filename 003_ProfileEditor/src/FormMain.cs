@@ -743,15 +743,14 @@ public partial class FormMain : System.Windows.Forms.Form
 			return;
 		}
 		//Save profile to the specified file pathname as an XML text file.
-		ActiveDjConsoleNetApi.enumDjcErrorCodes nErr;
 		if (m_djConsole.MidiDjConsole.IsConnected(ref m_nIdInputDevice, ref m_nIdOutputDevice)) {
-			nErr = m_djConsole.MidiDjConsole.ProfileSave(m_strProfilePathname, true);
+			m_djConsole.MidiDjConsole.ProfileSave(m_strProfilePathname, true);
 		} else {
-			nErr = m_djConsole.MidiDjConsole.ProfileSaveWithoutDevice(m_strProfilePathname, true);
+			m_djConsole.MidiDjConsole.ProfileSaveWithoutDevice(m_strProfilePathname, true);
 		}
 		// A failed save keeps the changes marked unsaved and aborts the caller's operation.
-		if (nErr != ActiveDjConsoleNetApi.enumDjcErrorCodes.DJC_NOERROR) {
-			System.Windows.Forms.MessageBox.Show("Profile saving failed due to error " + nErr);
+		if (m_djConsole.LastError != ActiveDjConsoleNetApi.enumDjcErrorCodes.DJC_NOERROR) {
+			System.Windows.Forms.MessageBox.Show("Profile saving failed due to error " + m_djConsole.LastError);
 			m_bCancelUnload = true;
 			return;
 		}

@@ -158,7 +158,8 @@ namespace ActiveDjConsoleNetApi
                 // The whole 1024-char array becomes the string, including unused trailing
                 // characters: the '\0' tail is dropped, then Trim removes whitespace.
                 string strName = new string(pBuffer);
-                strName = strName.TrimEnd('\0').Trim();
+                strName = strName.TrimEnd('\0');
+                strName = strName.Trim();
                 return strName;
             }
             else
@@ -187,7 +188,8 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.TrimEnd('\0').Trim();
+                strName = strName.TrimEnd('\0');
+                strName = strName.Trim();
                 return strName;
             }
             else
@@ -262,7 +264,8 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.TrimEnd('\0').Trim();
+                strName = strName.TrimEnd('\0');
+                strName = strName.Trim();
                 return strName;
             }
             else
@@ -298,7 +301,8 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.TrimEnd('\0').Trim();
+                strName = strName.TrimEnd('\0');
+                strName = strName.Trim();
                 return strName;
             }
             else
@@ -415,7 +419,8 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.TrimEnd('\0').Trim();
+                strName = strName.TrimEnd('\0');
+                strName = strName.Trim();
                 return strName;
             }
             else
@@ -443,7 +448,8 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.TrimEnd('\0').Trim();
+                strName = strName.TrimEnd('\0');
+                strName = strName.Trim();
                 return strName;
             }
             else
@@ -475,7 +481,8 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.TrimEnd('\0').Trim();
+                strName = strName.TrimEnd('\0');
+                strName = strName.Trim();
                 return strName;
             }
             else
@@ -500,7 +507,8 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.TrimEnd('\0').Trim();
+                strName = strName.TrimEnd('\0');
+                strName = strName.Trim();
                 return strName;
             }
             else
@@ -550,7 +558,8 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.TrimEnd('\0').Trim();
+                strName = strName.TrimEnd('\0');
+                strName = strName.Trim();
                 return strName;
             }
             else
@@ -620,7 +629,8 @@ namespace ActiveDjConsoleNetApi
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
                 string strName = new string(pBuffer);
-                strName = strName.TrimEnd('\0').Trim();
+                strName = strName.TrimEnd('\0');
+                strName = strName.Trim();
                 return strName;
             }
             else

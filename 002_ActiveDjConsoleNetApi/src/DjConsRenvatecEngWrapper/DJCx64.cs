@@ -425,7 +425,8 @@ namespace DjConsRenvatecEngWrapper
             char[] charBuf = new char[256];
             djcGetVersion(charBuf, 256);
             string version = new string(charBuf);
-            return version.TrimEnd('\0');
+            version = version.TrimEnd('\0');
+            return version;
         }
 
         public int GetLastError()

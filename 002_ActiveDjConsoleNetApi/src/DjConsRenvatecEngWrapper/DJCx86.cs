@@ -272,7 +272,8 @@ namespace DjConsRenvatecEngWrapper
             // characters, because the array starts zeroed and elements the DLL does not write stay
             // zero. The '\0' tail is dropped.
             String szVersion = new string(buffer);
-            return (szVersion.TrimEnd('\0'));
+            szVersion = szVersion.TrimEnd('\0');
+            return (szVersion);
         }
 
         public int GetLastError()
