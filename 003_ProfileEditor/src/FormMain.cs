@@ -658,6 +658,7 @@ public partial class FormMain : System.Windows.Forms.Form
 			// Zero vendor and product mean the profile carries no identifiers, so the comparison
 			// is skipped.
 			if ((nDeviceIdProduct1 != 0) || (nDeviceIdVendor1 != 0)) {
+				// Besides the name, InfoGet gives the device's vendor and product identifiers.
 				m_djConsole.MidiDevices.InfoGet(true, ComboMidiInputs.SelectedIndex, ActiveDjConsoleNetApi.enumInfoStringType.DJC_INF_NAME, ref nDeviceIdVendor2, ref nDeviceIdProduct2);
 				if ((nDeviceIdVendor1 != nDeviceIdVendor2) || (nDeviceIdProduct1 != nDeviceIdProduct2)) {
 					System.Windows.Forms.MessageBox.Show("The Vendor and/or Product identifier contained inside the loaded profile don't match the ones reported by the attached DJ console. The profile loading will continue but it's strongly suggested loading a different profile or creating a new one.");
@@ -699,6 +700,7 @@ public partial class FormMain : System.Windows.Forms.Form
 		int nDeviceIdProduct2 = 0;
 		if (m_djConsole.MidiDjConsole.IsConnected(ref m_nIdInputDevice, ref m_nIdOutputDevice)) {
 			m_djConsole.MidiDjConsole.ProfileInfoIdentifiersGet(ref nDeviceIdVendor1, ref nDeviceIdProduct1);
+			// Besides the name, InfoGet gives the device's vendor and product identifiers.
 			m_djConsole.MidiDevices.InfoGet(true, ComboMidiInputs.SelectedIndex, ActiveDjConsoleNetApi.enumInfoStringType.DJC_INF_NAME, ref nDeviceIdVendor2, ref nDeviceIdProduct2);
 			if ((nDeviceIdVendor1 != nDeviceIdVendor2) || (nDeviceIdProduct1 != nDeviceIdProduct2)) {
 				System.Windows.Forms.MessageBox.Show("The Vendor and/or Product identifier contained inside the loaded profile don't match the ones reported by the attached DJ console. The profile loading will continue but it's strongly suggested loading a different profile or creating a new one.");
