@@ -87,10 +87,10 @@ public partial class FormMain : System.Windows.Forms.Form
 
 			// A zero id means that side was not removed.
 			if (nDisconnectedInputDevice != 0) {
-				Console.WriteLine("Input MIDI device removed: " + m_djConsole.MidiDevices.InfoGetByUniqueId(true, nDisconnectedInputDevice, ActiveDjConsoleNetApi.enumInfoStringType.DJC_INF_NAME, ref nBufferLength, ref nStringLength));
+				Console.WriteLine("Input MIDI device removed: " + m_djConsole.MidiDevices.InfoGetByUniqueId(true, nDisconnectedInputDevice, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nBufferLength, ref nStringLength));
 			}
 			if (nDisconnectedOutputDevice != 0) {
-				Console.WriteLine("Output MIDI device removed: " + m_djConsole.MidiDevices.InfoGetByUniqueId(false, nDisconnectedOutputDevice, ActiveDjConsoleNetApi.enumInfoStringType.DJC_INF_NAME, ref nBufferLength, ref nStringLength));
+				Console.WriteLine("Output MIDI device removed: " + m_djConsole.MidiDevices.InfoGetByUniqueId(false, nDisconnectedOutputDevice, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nBufferLength, ref nStringLength));
 			}
 		}
 	}
@@ -199,14 +199,14 @@ public partial class FormMain : System.Windows.Forms.Form
 
 		if (bConnect) {
 			//Open the selected input and output MIDI devices
-			if (m_djConsole.MidiDevices.Open(true, ComboMidiInputs.SelectedIndex, ref m_nIdInputDevice) != ActiveDjConsoleNetApi.enumDjcErrorCodes.DJC_NOERROR) {
+			if (m_djConsole.MidiDevices.Open(true, ComboMidiInputs.SelectedIndex, ref m_nIdInputDevice) != ActiveDjConsoleNetApi.enumDjcErrorCodes.ERR_DJC_NOERROR) {
 				return false;
 			}
-			if (m_djConsole.MidiDevices.Open(false, ComboMidiOutputs.SelectedIndex, ref m_nIdOutputDevice) != ActiveDjConsoleNetApi.enumDjcErrorCodes.DJC_NOERROR) {
+			if (m_djConsole.MidiDevices.Open(false, ComboMidiOutputs.SelectedIndex, ref m_nIdOutputDevice) != ActiveDjConsoleNetApi.enumDjcErrorCodes.ERR_DJC_NOERROR) {
 				return false;
 			}
-			strDeviceNameIn = m_djConsole.MidiDevices.InfoGet(true, ComboMidiInputs.SelectedIndex, ActiveDjConsoleNetApi.enumInfoStringType.DJC_INF_NAME, ref nBufferLength, ref nStringLength);
-			strDeviceNameOut = m_djConsole.MidiDevices.InfoGet(false, ComboMidiOutputs.SelectedIndex, ActiveDjConsoleNetApi.enumInfoStringType.DJC_INF_NAME, ref nBufferLength, ref nStringLength);
+			strDeviceNameIn = m_djConsole.MidiDevices.InfoGet(true, ComboMidiInputs.SelectedIndex, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nBufferLength, ref nStringLength);
+			strDeviceNameOut = m_djConsole.MidiDevices.InfoGet(false, ComboMidiOutputs.SelectedIndex, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nBufferLength, ref nStringLength);
 			// Input and output must report identical names, compared case-sensitively, so that
 			// both belong to one console. On a mismatch both are closed again.
 			if (strDeviceNameIn != strDeviceNameOut) {
@@ -216,7 +216,7 @@ public partial class FormMain : System.Windows.Forms.Form
 				return false;
 			}
 			//Connect the selected MIDI devices to the DJ Console engine
-			if (m_djConsole.MidiDjConsole.Connect(m_nIdInputDevice, m_nIdOutputDevice) != ActiveDjConsoleNetApi.enumDjcErrorCodes.DJC_NOERROR) {
+			if (m_djConsole.MidiDjConsole.Connect(m_nIdInputDevice, m_nIdOutputDevice) != ActiveDjConsoleNetApi.enumDjcErrorCodes.ERR_DJC_NOERROR) {
 				return false;
 			}
 		} else {
@@ -245,7 +245,7 @@ public partial class FormMain : System.Windows.Forms.Form
 		//Add all input devices to the correspondig combo box
 		m_djConsole.MidiDevices.CountGet(true, ref nEnumeratedDevices);
 		for (nEnumeratedDevicesIndex = 0; nEnumeratedDevicesIndex < nEnumeratedDevices; nEnumeratedDevicesIndex++) {
-			strEnumeratedDeviceName = m_djConsole.MidiDevices.InfoGet(true, nEnumeratedDevicesIndex, ActiveDjConsoleNetApi.enumInfoStringType.DJC_INF_NAME, ref nBufferLength, ref nStringLength);
+			strEnumeratedDeviceName = m_djConsole.MidiDevices.InfoGet(true, nEnumeratedDevicesIndex, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nBufferLength, ref nStringLength);
 			ComboMidiInputs.Items.Add(strEnumeratedDeviceName);
 		}
 		if (nEnumeratedDevices > 0) {
@@ -259,7 +259,7 @@ public partial class FormMain : System.Windows.Forms.Form
 		//Add all output devices to the correspondig combo box
 		m_djConsole.MidiDevices.CountGet(false, ref nEnumeratedDevices);
 		for (nEnumeratedDevicesIndex = 0; nEnumeratedDevicesIndex < nEnumeratedDevices; nEnumeratedDevicesIndex++) {
-			strEnumeratedDeviceName = m_djConsole.MidiDevices.InfoGet(false, nEnumeratedDevicesIndex, ActiveDjConsoleNetApi.enumInfoStringType.DJC_INF_NAME, ref nBufferLength, ref nStringLength);
+			strEnumeratedDeviceName = m_djConsole.MidiDevices.InfoGet(false, nEnumeratedDevicesIndex, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nBufferLength, ref nStringLength);
 			ComboMidiOutputs.Items.Add(strEnumeratedDeviceName);
 		}
 		if (nEnumeratedDevices > 0) {
@@ -273,8 +273,8 @@ public partial class FormMain : System.Windows.Forms.Form
 
 	/// <summary>
 	/// The list position equals the engine's typed index, which the edit and remove handlers read
-	/// back from SelectedIndex. An entry looks like "0 - name - reason"; with no items of this type
-	/// the list stays empty.
+	/// back from SelectedIndex. An entry looks like "0 - name - description"; with no items of this
+	/// type the list stays empty.
 	/// </summary>
 	void DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType nType)
 	{
@@ -289,8 +289,8 @@ public partial class FormMain : System.Windows.Forms.Form
 		//Add typed items to the correspondig list box
 		for (int nTypedItemsIndex = 0; nTypedItemsIndex < nTypedItemsCount; nTypedItemsIndex++) {
 			string strItemName = m_djConsole.MidiDjConsole.ProfileTypedItemNameGet(nType, nTypedItemsIndex);
-			string strItemReason = m_djConsole.MidiDjConsole.ProfileItemInfoStringGet(strItemName, ActiveDjConsoleNetApi.enumProfileItemInfoStringType.DJC_PII_REASON);
-			string strListBoxEntry = nTypedItemsIndex + " - " + strItemName + " - " + strItemReason;
+			string strItemDescription = m_djConsole.MidiDjConsole.ProfileItemInfoStringGet(strItemName, ActiveDjConsoleNetApi.enumProfileItemInfoStringType.DJC_ITEM_STRING_DESCRIPTION);
+			string strListBoxEntry = nTypedItemsIndex + " - " + strItemName + " - " + strItemDescription;
 			ListItems.Items.Add(strListBoxEntry);
 		}
 	}
@@ -298,42 +298,42 @@ public partial class FormMain : System.Windows.Forms.Form
 	/// <summary>
 	/// Shows the list for the given type. Checking a radio button raises its CheckedChanged, which
 	/// fills the list; when it is already checked no event fires, so the list is filled directly.
-	/// Any other type, DJC_ITT_UNDEFINED included, falls back to all types.
+	/// Any other type, DJC_ITEM_TYPE_ALL included, falls back to all types.
 	/// </summary>
 	void UpdateItemsList(ActiveDjConsoleNetApi.enumDjConsoleItemType nType)
 	{
 		switch (nType) {
-			case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIBUTTON:
+			case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON:
 				if (OptionButtons.Checked) {
-					DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIBUTTON);
+					DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON);
 				} else {
 					OptionButtons.Checked = true;
 				}
 				break;
-			case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIBUTTONWITHLED:
+			case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON_WITH_LED:
 				if (OptionButtonsWithLed.Checked) {
-					DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIBUTTONWITHLED);
+					DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON_WITH_LED);
 				} else {
 					OptionButtonsWithLed.Checked = true;
 				}
 				break;
-			case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIRANGE:
+			case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_RANGE:
 				if (OptionRangeControls.Checked) {
-					DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIRANGE);
+					DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_RANGE);
 				} else {
 					OptionRangeControls.Checked = true;
 				}
 				break;
-			case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDILED:
+			case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_LED:
 				if (OptionLeds.Checked) {
-					DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDILED);
+					DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_LED);
 				} else {
 					OptionLeds.Checked = true;
 				}
 				break;
-			case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIDISPLAYELEMENT:
+			case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_DISPLAY:
 				if (OptionDisplay.Checked) {
-					DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIDISPLAYELEMENT);
+					DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_DISPLAY);
 				} else {
 					OptionDisplay.Checked = true;
 				}
@@ -408,56 +408,56 @@ public partial class FormMain : System.Windows.Forms.Form
 		//Add all items to the correspondig list box
 		for (int nItemsIndex = 0; nItemsIndex < nItemsCount; nItemsIndex++) {
 			string strItemName = m_djConsole.MidiDjConsole.ProfileItemNameGet(nItemsIndex);
-			var nType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_UNDEFINED;
+			var nType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_ALL;
 			m_djConsole.MidiDjConsole.ProfileItemTypeGet(strItemName, ref nType);
 			// Stays empty for a type outside the five listed.
 			string strItemType = "";
 			switch (nType) {
-				case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIBUTTON:
+				case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON:
 					strItemType = "BUTTON CONTROL";
 					break;
-				case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIBUTTONWITHLED:
+				case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON_WITH_LED:
 					strItemType = "BUTTON CONTROL WITH LED";
 					break;
-				case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIRANGE:
+				case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_RANGE:
 					strItemType = "RANGE CONTROL";
 					break;
-				case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDILED:
+				case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_LED:
 					strItemType = "LED CONTROL";
 					break;
-				case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIDISPLAYELEMENT:
+				case ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_DISPLAY:
 					strItemType = "DISPLAY ELEMENT CONTROL";
 					break;
 			}
-			string strItemReason = m_djConsole.MidiDjConsole.ProfileItemInfoStringGet(strItemName, ActiveDjConsoleNetApi.enumProfileItemInfoStringType.DJC_PII_REASON);
-			string strListBoxEntry = nItemsIndex + " - " + strItemName + " - " + strItemType + " - " + strItemReason;
+			string strItemDescription = m_djConsole.MidiDjConsole.ProfileItemInfoStringGet(strItemName, ActiveDjConsoleNetApi.enumProfileItemInfoStringType.DJC_ITEM_STRING_DESCRIPTION);
+			string strListBoxEntry = nItemsIndex + " - " + strItemName + " - " + strItemType + " - " + strItemDescription;
 			ListItems.Items.Add(strListBoxEntry);
 		}
 	}
 
 	private void OptionButtons_CheckedChanged(System.Object sender, System.EventArgs e)
 	{
-		DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIBUTTON);
+		DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON);
 	}
 
 	private void OptionButtonsWithLed_CheckedChanged(System.Object sender, System.EventArgs e)
 	{
-		DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIBUTTONWITHLED);
+		DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON_WITH_LED);
 	}
 
 	private void OptionRangeControls_CheckedChanged(System.Object sender, System.EventArgs e)
 	{
-		DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIRANGE);
+		DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_RANGE);
 	}
 
 	private void OptionLeds_CheckedChanged(System.Object sender, System.EventArgs e)
 	{
-		DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDILED);
+		DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_LED);
 	}
 
 	private void OptionDisplay_CheckedChanged(System.Object sender, System.EventArgs e)
 	{
-		DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIDISPLAYELEMENT);
+		DisplayProfileTypedItems(ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_DISPLAY);
 	}
 
 	private void CheckConnect_CheckedChanged(System.Object sender, System.EventArgs e)
@@ -524,26 +524,26 @@ public partial class FormMain : System.Windows.Forms.Form
 	private void CommandRemoveItem_Click(System.Object sender, System.EventArgs e)
 	{
 		// Overwritten by the chain below.
-		ActiveDjConsoleNetApi.enumDjConsoleItemType nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIBUTTON;
+		ActiveDjConsoleNetApi.enumDjConsoleItemType nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON;
 
 		if (OptionButtons.Checked) {
-			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIBUTTON;
+			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON;
 		} else if (OptionButtonsWithLed.Checked) {
-			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIBUTTONWITHLED;
+			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON_WITH_LED;
 		} else if (OptionRangeControls.Checked) {
-			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIRANGE;
+			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_RANGE;
 		} else if (OptionLeds.Checked) {
-			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDILED;
+			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_LED;
 		} else if (OptionDisplay.Checked) {
-			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIDISPLAYELEMENT;
+			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_DISPLAY;
 		} else {
-			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_UNDEFINED;
+			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_ALL;
 		}
 		//Get item name
 		string strItemName = null;
 		// The list index is a typed index under a type filter and a whole-profile index under All
 		// types.
-		if (nItemType != ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_UNDEFINED) {
+		if (nItemType != ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_ALL) {
 			strItemName = m_djConsole.MidiDjConsole.ProfileTypedItemNameGet(nItemType, ListItems.SelectedIndex);
 		} else {
 			strItemName = m_djConsole.MidiDjConsole.ProfileItemNameGet(ListItems.SelectedIndex);
@@ -558,25 +558,25 @@ public partial class FormMain : System.Windows.Forms.Form
 
 	private void ListItems_DoubleClick(System.Object sender, System.EventArgs e)
 	{
-		ActiveDjConsoleNetApi.enumDjConsoleItemType nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_UNDEFINED;
+		ActiveDjConsoleNetApi.enumDjConsoleItemType nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_ALL;
 
 		if (OptionButtons.Checked) {
-			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIBUTTON;
+			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON;
 		} else if (OptionButtonsWithLed.Checked) {
-			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIBUTTONWITHLED;
+			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON_WITH_LED;
 		} else if (OptionRangeControls.Checked) {
-			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIRANGE;
+			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_RANGE;
 		} else if (OptionLeds.Checked) {
-			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDILED;
+			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_LED;
 		} else if (OptionDisplay.Checked) {
-			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_MIDIDISPLAYELEMENT;
+			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_DISPLAY;
 		} else {
-			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_UNDEFINED;
+			nItemType = ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_ALL;
 		}
 		//Get item name
 		string strItemName = null;
 		// Same index mapping as in CommandRemoveItem_Click.
-		if (nItemType != ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITT_UNDEFINED) {
+		if (nItemType != ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_ALL) {
 			strItemName = m_djConsole.MidiDjConsole.ProfileTypedItemNameGet(nItemType, ListItems.SelectedIndex);
 		} else {
 			strItemName = m_djConsole.MidiDjConsole.ProfileItemNameGet(ListItems.SelectedIndex);
@@ -642,7 +642,7 @@ public partial class FormMain : System.Windows.Forms.Form
 			return;
 		}
 		ActiveDjConsoleNetApi.enumDjcErrorCodes nErr = m_djConsole.MidiDjConsole.ProfileLoad(openFileDialog1.FileName);
-		if (nErr != ActiveDjConsoleNetApi.enumDjcErrorCodes.DJC_NOERROR) {
+		if (nErr != ActiveDjConsoleNetApi.enumDjcErrorCodes.ERR_DJC_NOERROR) {
 			System.Windows.Forms.MessageBox.Show("Profile loading failed due to error " + nErr);
 			return;
 		}
@@ -659,7 +659,7 @@ public partial class FormMain : System.Windows.Forms.Form
 			// is skipped.
 			if ((nDeviceIdProduct1 != 0) || (nDeviceIdVendor1 != 0)) {
 				// Besides the name, InfoGet gives the device's vendor and product identifiers.
-				m_djConsole.MidiDevices.InfoGet(true, ComboMidiInputs.SelectedIndex, ActiveDjConsoleNetApi.enumInfoStringType.DJC_INF_NAME, ref nDeviceIdVendor2, ref nDeviceIdProduct2);
+				m_djConsole.MidiDevices.InfoGet(true, ComboMidiInputs.SelectedIndex, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nDeviceIdVendor2, ref nDeviceIdProduct2);
 				if ((nDeviceIdVendor1 != nDeviceIdVendor2) || (nDeviceIdProduct1 != nDeviceIdProduct2)) {
 					System.Windows.Forms.MessageBox.Show("The Vendor and/or Product identifier contained inside the loaded profile don't match the ones reported by the attached DJ console. The profile loading will continue but it's strongly suggested loading a different profile or creating a new one.");
 				}
@@ -671,9 +671,9 @@ public partial class FormMain : System.Windows.Forms.Form
 		} else {
 			OptionAllTypes.Checked = true;
 		}
-		TextProfileName.Text = m_djConsole.MidiDjConsole.ProfileInfoStringGet(ActiveDjConsoleNetApi.enumProfileInfoStringType.DJC_PIC_NAME);
-		TextDescription.Text = m_djConsole.MidiDjConsole.ProfileInfoStringGet(ActiveDjConsoleNetApi.enumProfileInfoStringType.DJC_PIC_DESCRIPTION);
-		TextProfileAuthor.Text = m_djConsole.MidiDjConsole.ProfileInfoStringGet(ActiveDjConsoleNetApi.enumProfileInfoStringType.DJC_PIC_AUTHOR);
+		TextProfileName.Text = m_djConsole.MidiDjConsole.ProfileInfoStringGet(ActiveDjConsoleNetApi.enumProfileInfoStringType.PROF_INFO_STRING_NAME);
+		TextDescription.Text = m_djConsole.MidiDjConsole.ProfileInfoStringGet(ActiveDjConsoleNetApi.enumProfileInfoStringType.PROF_INFO_STRING_DESCRIPTION);
+		TextProfileAuthor.Text = m_djConsole.MidiDjConsole.ProfileInfoStringGet(ActiveDjConsoleNetApi.enumProfileInfoStringType.PROF_INFO_STRING_AUTHOR);
 	}
 
 	private void mnuProfileLoadInternal_Click(System.Object sender, System.EventArgs e)
@@ -701,7 +701,7 @@ public partial class FormMain : System.Windows.Forms.Form
 		if (m_djConsole.MidiDjConsole.IsConnected(ref m_nIdInputDevice, ref m_nIdOutputDevice)) {
 			m_djConsole.MidiDjConsole.ProfileInfoIdentifiersGet(ref nDeviceIdVendor1, ref nDeviceIdProduct1);
 			// Besides the name, InfoGet gives the device's vendor and product identifiers.
-			m_djConsole.MidiDevices.InfoGet(true, ComboMidiInputs.SelectedIndex, ActiveDjConsoleNetApi.enumInfoStringType.DJC_INF_NAME, ref nDeviceIdVendor2, ref nDeviceIdProduct2);
+			m_djConsole.MidiDevices.InfoGet(true, ComboMidiInputs.SelectedIndex, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nDeviceIdVendor2, ref nDeviceIdProduct2);
 			if ((nDeviceIdVendor1 != nDeviceIdVendor2) || (nDeviceIdProduct1 != nDeviceIdProduct2)) {
 				System.Windows.Forms.MessageBox.Show("The Vendor and/or Product identifier contained inside the loaded profile don't match the ones reported by the attached DJ console. The profile loading will continue but it's strongly suggested loading a different profile or creating a new one.");
 			}
@@ -711,9 +711,9 @@ public partial class FormMain : System.Windows.Forms.Form
 		} else {
 			OptionAllTypes.Checked = true;
 		}
-		TextProfileName.Text = m_djConsole.MidiDjConsole.ProfileInfoStringGet(ActiveDjConsoleNetApi.enumProfileInfoStringType.DJC_PIC_NAME);
-		TextDescription.Text = m_djConsole.MidiDjConsole.ProfileInfoStringGet(ActiveDjConsoleNetApi.enumProfileInfoStringType.DJC_PIC_DESCRIPTION);
-		TextProfileAuthor.Text = m_djConsole.MidiDjConsole.ProfileInfoStringGet(ActiveDjConsoleNetApi.enumProfileInfoStringType.DJC_PIC_AUTHOR);
+		TextProfileName.Text = m_djConsole.MidiDjConsole.ProfileInfoStringGet(ActiveDjConsoleNetApi.enumProfileInfoStringType.PROF_INFO_STRING_NAME);
+		TextDescription.Text = m_djConsole.MidiDjConsole.ProfileInfoStringGet(ActiveDjConsoleNetApi.enumProfileInfoStringType.PROF_INFO_STRING_DESCRIPTION);
+		TextProfileAuthor.Text = m_djConsole.MidiDjConsole.ProfileInfoStringGet(ActiveDjConsoleNetApi.enumProfileInfoStringType.PROF_INFO_STRING_AUTHOR);
 	}
 
 	private void mnuProfileSave_Click(System.Object sender, System.EventArgs e)
@@ -734,11 +734,11 @@ public partial class FormMain : System.Windows.Forms.Form
 			return;
 		}
 		//The profile will be shown with this name inside the list box
-		m_djConsole.MidiDjConsole.ProfileInfoStringSet(ActiveDjConsoleNetApi.enumProfileInfoStringType.DJC_PIC_NAME, TextProfileName.Text);
+		m_djConsole.MidiDjConsole.ProfileInfoStringSet(ActiveDjConsoleNetApi.enumProfileInfoStringType.PROF_INFO_STRING_NAME, TextProfileName.Text);
 		//The profile will be shown with this description inside the list box
-		m_djConsole.MidiDjConsole.ProfileInfoStringSet(ActiveDjConsoleNetApi.enumProfileInfoStringType.DJC_PIC_DESCRIPTION, TextDescription.Text);
+		m_djConsole.MidiDjConsole.ProfileInfoStringSet(ActiveDjConsoleNetApi.enumProfileInfoStringType.PROF_INFO_STRING_DESCRIPTION, TextDescription.Text);
 		//Some profile author information
-		m_djConsole.MidiDjConsole.ProfileInfoStringSet(ActiveDjConsoleNetApi.enumProfileInfoStringType.DJC_PIC_AUTHOR, TextProfileAuthor.Text);
+		m_djConsole.MidiDjConsole.ProfileInfoStringSet(ActiveDjConsoleNetApi.enumProfileInfoStringType.PROF_INFO_STRING_AUTHOR, TextProfileAuthor.Text);
 		// --> if we have managed to do a save as before, just do a generic 'Save'...
 		if (m_strProfilePathname == "") {
 			mnuProfileSaveAs_Click(mnuProfileSaveAs, new System.EventArgs());
@@ -751,7 +751,7 @@ public partial class FormMain : System.Windows.Forms.Form
 			m_djConsole.MidiDjConsole.ProfileSaveWithoutDevice(m_strProfilePathname, true);
 		}
 		// A failed save keeps the changes marked unsaved and aborts the caller's operation.
-		if (m_djConsole.LastError != ActiveDjConsoleNetApi.enumDjcErrorCodes.DJC_NOERROR) {
+		if (m_djConsole.LastError != ActiveDjConsoleNetApi.enumDjcErrorCodes.ERR_DJC_NOERROR) {
 			System.Windows.Forms.MessageBox.Show("Profile saving failed due to error " + m_djConsole.LastError);
 			m_bCancelUnload = true;
 			return;

@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace ProfileEditor
 {
     /// <summary>
-    /// Test window for profile outputs. LEDs and channel indicators share ListLedItems, and digits
-    /// go in ListDisplayElements. Each row reads "name - long name", and the handlers recover the
+    /// Test window for profile outputs. LEDs and buttons with led share ListLedItems, and display
+    /// elements go in ListDisplayElements. Each row reads "name - long name", and the handlers recover the
     /// name from that text.
     /// </summary>
     public class FormTestOutput : System.Windows.Forms.Form
@@ -206,48 +206,48 @@ namespace ProfileEditor
 
             // numItems is reused and overwritten by each count call.
             m_djConsole.MidiDjConsole.ProfileTypedItemCountGet(
-                ActiveDjConsoleNetApi.enumDjConsoleItemType.ActiveDjConsoleMidiLed,
+                ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_LED,
                 ref numItems);   
             for (i = 0; i < numItems; i++)
             {
                 string ledName =
                     m_djConsole.MidiDjConsole.ProfileTypedItemNameGet(
-                        ActiveDjConsoleNetApi.enumDjConsoleItemType.ActiveDjConsoleMidiLed, i);
+                        ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_LED, i);
                 string ledLongName =
                     m_djConsole.MidiDjConsole.ProfileItemInfoStringGet(
-                    ledName, ActiveDjConsoleNetApi.enumProfileItemInfoStringType.ActiveDjConsoleMidiString);
+                    ledName, ActiveDjConsoleNetApi.enumProfileItemInfoStringType.DJC_ITEM_STRING_DESCRIPTION);
                 string ledDescr = ledName + " - " + ledLongName;
                 this.ListLedItems.Items.Add(ledDescr);
             }
 
-            // Channel indicators go into the LED list, so Switch On, Switch Off and both blink
+            // Buttons with led go into the LED list, so Switch On, Switch Off and both blink
             // buttons act on them too.
             m_djConsole.MidiDjConsole.ProfileTypedItemCountGet(
-                ActiveDjConsoleNetApi.enumDjConsoleItemType.ActiveDjConsoleMidiChannelIndicator,
+                ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON_WITH_LED,
                 ref numItems);   
             for (i = 0; i < numItems; i++)
             {
                 string ledName =
                     m_djConsole.MidiDjConsole.ProfileTypedItemNameGet(
-                        ActiveDjConsoleNetApi.enumDjConsoleItemType.ActiveDjConsoleMidiChannelIndicator, i);
+                        ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_BUTTON_WITH_LED, i);
                 string ledLongName =
                     m_djConsole.MidiDjConsole.ProfileItemInfoStringGet(
-                    ledName, ActiveDjConsoleNetApi.enumProfileItemInfoStringType.ActiveDjConsoleMidiString);
+                    ledName, ActiveDjConsoleNetApi.enumProfileItemInfoStringType.DJC_ITEM_STRING_DESCRIPTION);
                 string ledDescr = ledName + " - " + ledLongName;
                 this.ListLedItems.Items.Add(ledDescr);
             }
 
             m_djConsole.MidiDjConsole.ProfileTypedItemCountGet(
-                ActiveDjConsoleNetApi.enumDjConsoleItemType.ActiveDjConsoleMidiDigit,
+                ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_DISPLAY,
                 ref numItems);   
             for (i = 0; i < numItems; i++)
             {
                 string digitName =
                     m_djConsole.MidiDjConsole.ProfileTypedItemNameGet(
-                        ActiveDjConsoleNetApi.enumDjConsoleItemType.ActiveDjConsoleMidiDigit, i);
+                        ActiveDjConsoleNetApi.enumDjConsoleItemType.DJC_ITEM_TYPE_DISPLAY, i);
                 string digitLongName =
                     m_djConsole.MidiDjConsole.ProfileItemInfoStringGet(
-                    digitName, ActiveDjConsoleNetApi.enumProfileItemInfoStringType.ActiveDjConsoleMidiString);
+                    digitName, ActiveDjConsoleNetApi.enumProfileItemInfoStringType.DJC_ITEM_STRING_DESCRIPTION);
                 string digitDescr = digitName + " - " + digitLongName;
                 this.ListDisplayElements.Items.Add(digitDescr);
             }
