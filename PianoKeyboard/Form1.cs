@@ -103,7 +103,7 @@ namespace PianoKeyboard
 
         private void MidiDevicesOpenRemovedCallback(System.Int16 nDisconnectedInputDevice, System.Int16 nDisconnectedOutputDevice, int nUserData)
         {
-            int nModuleId = 0, nModuleInstance = 0;
+            int nVendorId = 0, nProductId = 0;
 
             if (this.InvokeRequired)
             {
@@ -115,11 +115,11 @@ namespace PianoKeyboard
                 // A zero id means no device of that kind was removed.
                 if (nDisconnectedInputDevice != (short)0)
                 {
-                    Console.WriteLine("Input MIDI device removed: " + m_djConsole.MidiDevices.InfoGetByUniqueId(true, nDisconnectedInputDevice, enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nModuleId, ref nModuleInstance));
+                    Console.WriteLine("Input MIDI device removed: " + m_djConsole.MidiDevices.InfoGetByUniqueId(true, nDisconnectedInputDevice, enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId));
                 }
                 if (nDisconnectedOutputDevice != (short)0)
                 {
-                    Console.WriteLine("Output MIDI device removed: " + m_djConsole.MidiDevices.InfoGetByUniqueId(false, nDisconnectedOutputDevice, enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nModuleId, ref nModuleInstance));
+                    Console.WriteLine("Output MIDI device removed: " + m_djConsole.MidiDevices.InfoGetByUniqueId(false, nDisconnectedOutputDevice, enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId));
                 }
             }
         }
@@ -207,7 +207,7 @@ namespace PianoKeyboard
             ComboMidiOutputs.Items.Clear();
 
             string sName = null;
-            int nModuleId = 0, nModuleInstance = 0;
+            int nVendorId = 0, nProductId = 0;
             int nDevices = 0;
 
             // enumerate all midi input devices
@@ -216,7 +216,7 @@ namespace PianoKeyboard
             // CommandConnectDevices_Click passes to Open through SelectedIndex.
             for (short i = 0; i < nDevices; i++)
             {
-                sName = m_djConsole.MidiDevices.InfoGet(true, (int)i, enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nModuleId, ref nModuleInstance);
+                sName = m_djConsole.MidiDevices.InfoGet(true, (int)i, enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId);
                 ComboMidiInputs.Items.Add(sName);
             }
             if (nDevices > 0)
@@ -236,7 +236,7 @@ namespace PianoKeyboard
             m_djConsole.MidiDevices.CountGet(false, ref nDevices);
             for (short i = 0; i < nDevices; i++)
             {
-                sName = m_djConsole.MidiDevices.InfoGet(false, (int)i, enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nModuleId, ref nModuleInstance);
+                sName = m_djConsole.MidiDevices.InfoGet(false, (int)i, enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId);
                 ComboMidiOutputs.Items.Add(sName);
             }
             if (nDevices > 0)

@@ -626,8 +626,8 @@ namespace ProfileEditor {
          this.Name = "FormMain";
          this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
          this.Text = "MIDI DJ Console Profile Editor";
-         this.Load += new System.EventHandler(this.Form1_Load);
-         this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+         this.Load += new System.EventHandler(this.FormMain_Load);
+         this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormMain_FormClosing);
          this.Frame1.ResumeLayout(false);
          this.Frame3.ResumeLayout(false);
          this.MainMenu1.ResumeLayout(false);

@@ -81,16 +81,16 @@ public partial class FormMain : System.Windows.Forms.Form
 			Invoke(deleg, nDisconnectedInputDevice, nDisconnectedOutputDevice, nUserData);
 		} else {
 			// Filled by reference by InfoGetByUniqueId; both calls share them.
-			int nBufferLength = 0;
-			int nStringLength = 0;
+			int nVendorId = 0;
+			int nProductId = 0;
 
 
 			// A zero id means that side was not removed.
 			if (nDisconnectedInputDevice != 0) {
-				Console.WriteLine("Input MIDI device removed: " + m_djConsole.MidiDevices.InfoGetByUniqueId(true, nDisconnectedInputDevice, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nBufferLength, ref nStringLength));
+				Console.WriteLine("Input MIDI device removed: " + m_djConsole.MidiDevices.InfoGetByUniqueId(true, nDisconnectedInputDevice, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId));
 			}
 			if (nDisconnectedOutputDevice != 0) {
-				Console.WriteLine("Output MIDI device removed: " + m_djConsole.MidiDevices.InfoGetByUniqueId(false, nDisconnectedOutputDevice, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nBufferLength, ref nStringLength));
+				Console.WriteLine("Output MIDI device removed: " + m_djConsole.MidiDevices.InfoGetByUniqueId(false, nDisconnectedOutputDevice, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId));
 			}
 		}
 	}
@@ -193,8 +193,8 @@ public partial class FormMain : System.Windows.Forms.Form
 	{
 		string strDeviceNameIn = null;
 		string strDeviceNameOut = null;
-		int nBufferLength = 0;
-		int nStringLength = 0;
+		int nVendorId = 0;
+		int nProductId = 0;
 
 
 		if (bConnect) {
@@ -205,8 +205,8 @@ public partial class FormMain : System.Windows.Forms.Form
 			if (m_djConsole.MidiDevices.Open(false, ComboMidiOutputs.SelectedIndex, ref m_nIdOutputDevice) != ActiveDjConsoleNetApi.enumDjcErrorCodes.ERR_DJC_NOERROR) {
 				return false;
 			}
-			strDeviceNameIn = m_djConsole.MidiDevices.InfoGet(true, ComboMidiInputs.SelectedIndex, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nBufferLength, ref nStringLength);
-			strDeviceNameOut = m_djConsole.MidiDevices.InfoGet(false, ComboMidiOutputs.SelectedIndex, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nBufferLength, ref nStringLength);
+			strDeviceNameIn = m_djConsole.MidiDevices.InfoGet(true, ComboMidiInputs.SelectedIndex, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId);
+			strDeviceNameOut = m_djConsole.MidiDevices.InfoGet(false, ComboMidiOutputs.SelectedIndex, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId);
 			// Input and output must report identical names, compared case-sensitively, so that
 			// both belong to one console. On a mismatch both are closed again.
 			if (strDeviceNameIn != strDeviceNameOut) {
@@ -237,15 +237,15 @@ public partial class FormMain : System.Windows.Forms.Form
 		ComboMidiOutputs.Items.Clear();
 
 		string strEnumeratedDeviceName = null;
-		int nBufferLength = 0;
-		int nStringLength = 0;
+		int nVendorId = 0;
+		int nProductId = 0;
 		int nEnumeratedDevices = 0;
 		short nEnumeratedDevicesIndex = 0;
 
 		//Add all input devices to the correspondig combo box
 		m_djConsole.MidiDevices.CountGet(true, ref nEnumeratedDevices);
 		for (nEnumeratedDevicesIndex = 0; nEnumeratedDevicesIndex < nEnumeratedDevices; nEnumeratedDevicesIndex++) {
-			strEnumeratedDeviceName = m_djConsole.MidiDevices.InfoGet(true, nEnumeratedDevicesIndex, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nBufferLength, ref nStringLength);
+			strEnumeratedDeviceName = m_djConsole.MidiDevices.InfoGet(true, nEnumeratedDevicesIndex, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId);
 			ComboMidiInputs.Items.Add(strEnumeratedDeviceName);
 		}
 		if (nEnumeratedDevices > 0) {
@@ -259,7 +259,7 @@ public partial class FormMain : System.Windows.Forms.Form
 		//Add all output devices to the correspondig combo box
 		m_djConsole.MidiDevices.CountGet(false, ref nEnumeratedDevices);
 		for (nEnumeratedDevicesIndex = 0; nEnumeratedDevicesIndex < nEnumeratedDevices; nEnumeratedDevicesIndex++) {
-			strEnumeratedDeviceName = m_djConsole.MidiDevices.InfoGet(false, nEnumeratedDevicesIndex, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nBufferLength, ref nStringLength);
+			strEnumeratedDeviceName = m_djConsole.MidiDevices.InfoGet(false, nEnumeratedDevicesIndex, ActiveDjConsoleNetApi.enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId);
 			ComboMidiOutputs.Items.Add(strEnumeratedDeviceName);
 		}
 		if (nEnumeratedDevices > 0) {
@@ -352,7 +352,7 @@ public partial class FormMain : System.Windows.Forms.Form
 	/// <summary>
 	/// Init must come before callback registration and enumeration, which both use the engine.
 	/// </summary>
-	private void Form1_Load(System.Object sender, System.EventArgs e)
+	private void FormMain_Load(System.Object sender, System.EventArgs e)
 	{
 
 		//Engine initialization
@@ -369,7 +369,7 @@ public partial class FormMain : System.Windows.Forms.Form
 	/// Answering No still exits; only a cancelled or failed save keeps the form open. The engine
 	/// is disposed last, after any save has used it.
 	/// </summary>
-	private void Form1_FormClosing(System.Object sender, System.Windows.Forms.FormClosingEventArgs e)
+	private void FormMain_FormClosing(System.Object sender, System.Windows.Forms.FormClosingEventArgs e)
 	{
 		// Save profile before exit
 		if (m_frmItem.m_bItemAddedOrModified) {

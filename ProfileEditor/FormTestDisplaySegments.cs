@@ -209,14 +209,14 @@ namespace ProfileEditor
             // and the timer keeps every button disabled.
             m_djConsole.MidiDjConsole.DisplaySegmentCountGet(ref numDisplaySegments);
 
-            short numCells = 0;
-            int stringMaxLength = 0;
+            short midiChannel = 0;
+            int numCells = 0;
             // A list row's position equals its segment index, and the handlers pass SelectedIndex
-            // as the segment number. Only the returned description is kept; numCells and
-            // stringMaxLength are overwritten on each pass.
+            // as the segment number. Only the returned description is kept; midiChannel and
+            // numCells are overwritten on each pass.
             for (int i = 0; i < numDisplaySegments; i++)
             {
-                this.ListSegments.Items.Add(m_djConsole.MidiDjConsole.DisplaySegmentInfoGet(i, ref numCells, ref stringMaxLength));
+                this.ListSegments.Items.Add(m_djConsole.MidiDjConsole.DisplaySegmentInfoGet(i, ref midiChannel, ref numCells));
             }
             int dwStyle = 0;
 			IntPtr hwnd = this.TextCell.Handle;
@@ -277,18 +277,18 @@ namespace ProfileEditor
 
         private void CommandSymbolShow_Click(object sender, System.EventArgs e)
         {
-            short numCells = 0;
-            int stringMaxLength = 0;
+            short midiChannel = 0;
+            int numCells = 0;
             // Fetched again for the selected segment so that the cell number can be bounded by
-            // stringMaxLength.
-            m_djConsole.MidiDjConsole.DisplaySegmentInfoGet(this.ListSegments.SelectedIndex, ref numCells, ref stringMaxLength);
+            // numCells.
+            m_djConsole.MidiDjConsole.DisplaySegmentInfoGet(this.ListSegments.SelectedIndex, ref midiChannel, ref numCells);
             int cellNumber = 0;
             // If parsing fails, cellNumber stays 0, and the range check below rejects it.
             int.TryParse(this.TextCell.Text, out cellNumber);
-            // Cells are 1-based: 1 through stringMaxLength inclusive.
-            if (cellNumber < 1 || cellNumber > stringMaxLength) 
+            // Cells are 1-based: 1 through numCells inclusive.
+            if (cellNumber < 1 || cellNumber > numCells) 
             {
-                MessageBox.Show("Please, enter a cell number between 1 and " + stringMaxLength);
+                MessageBox.Show("Please, enter a cell number between 1 and " + numCells);
                 this.TextCell.Text = System.Convert.ToString(1);
                 this.TextCell.SelectionStart = 0;
                 this.TextCell.SelectionLength = 100;

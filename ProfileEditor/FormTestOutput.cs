@@ -258,27 +258,27 @@ namespace ProfileEditor
             // Indexing with SelectedIndex requires a selection. These handlers rely on the timer
             // disabling their buttons while nothing is selected.
             string selText = ListLedItems.Items[ListLedItems.SelectedIndex].ToString();
-            // The +1 and -1 cancel, so the name is everything before the first " - ". For example,
-            // "LED1 - Play" gives IndexOf 4 and Substring(0, 4) = "LED1". A name that itself
-            // contains " - " is cut at that point.
-            int slashPos = selText.IndexOf(" - ", 0) + 1; 
-            selText = selText.Substring(0, slashPos - 1);
+            // The name is everything before the first " - ". For example, "LED1 - Play" gives
+            // IndexOf 4 and Substring(0, 4) = "LED1". A name that itself contains " - " is cut at
+            // that point.
+            int separatorPos = selText.IndexOf(" - ", 0);
+            selText = selText.Substring(0, separatorPos);
             m_djConsole.MidiDjConsole.ProfileLedSwitch(selText, true);
         }
 
         private void CommandSwitchOff_Click(object sender, System.EventArgs e)
         {            
             string selText = ListLedItems.Items[ListLedItems.SelectedIndex].ToString();
-            int slashPos = selText.IndexOf(" - ", 0) + 1; 
-            selText = selText.Substring(0, slashPos - 1);
+            int separatorPos = selText.IndexOf(" - ", 0);
+            selText = selText.Substring(0, separatorPos);
             m_djConsole.MidiDjConsole.ProfileLedSwitch(selText, false);
         }
 
         private void CommandBlinkNative_Click(object sender, System.EventArgs e)
         {
             string selText = ListLedItems.Items[ListLedItems.SelectedIndex].ToString();
-            int slashPos = selText.IndexOf(" - ", 0) + 1; 
-            selText = selText.Substring(0, slashPos - 1);
+            int separatorPos = selText.IndexOf(" - ", 0);
+            selText = selText.Substring(0, separatorPos);
             // false with interval 0 asks for the blink defined in the profile rather than a timed
             // one. The timer enables this button only when such a blink command exists.
             m_djConsole.MidiDjConsole.ProfileLedBlink(selText, false, 0);   
@@ -287,8 +287,8 @@ namespace ProfileEditor
         private void CommandBlink_Click(object sender, System.EventArgs e)
         {
             string selText = ListLedItems.Items[ListLedItems.SelectedIndex].ToString();
-            int slashPos = selText.IndexOf(" - ", 0) + 1; 
-            selText = selText.Substring(0, slashPos - 1);
+            int separatorPos = selText.IndexOf(" - ", 0);
+            selText = selText.Substring(0, separatorPos);
             // true with 500 blinks at a 500 ms interval, matching the caption.
             m_djConsole.MidiDjConsole.ProfileLedBlink(selText, true, 500);
         }
@@ -296,8 +296,8 @@ namespace ProfileEditor
         private void CommandSendZero_Click(object sender, System.EventArgs e)
         {
             string selText = ListDisplayElements.Items[ListDisplayElements.SelectedIndex].ToString();
-            int slashPos = selText.IndexOf(" - ", 0) + 1; 
-            selText = selText.Substring(0, slashPos - 1);
+            int separatorPos = selText.IndexOf(" - ", 0);
+            selText = selText.Substring(0, separatorPos);
             // Writes the value 0 to the selected digit item.
             m_djConsole.MidiDjConsole.ProfileDisplayDataSet(selText, 0);
         }
@@ -309,24 +309,24 @@ namespace ProfileEditor
         /// </summary>
         private void Timer1_Tick(object sender, System.EventArgs e)
         {
-            short statusByte = 0;
-            short dataByte1 = 0;
+            short commandOn = 0;
+            short commandOff = 0;
             short blinkCmd = 0;
-            short blinkMidiDestinationCode = 0;
-            short blinkStatusByte = 0;
-            short blinkDataByte1 = 0;
-            short blinkDataByte2 = 0;
+            short midiChannel = 0;
+            short dataOn = 0;
+            short dataOff = 0;
+            short dataBlink = 0;
             if (this.ListLedItems.SelectedIndex >= 0) 
             {
                 this.CommandSwitchOn.Enabled = true;
                 this.CommandSwitchOff.Enabled = true;
                 this.CommandBlink.Enabled = true;
                 string selText = ListLedItems.Items[ListLedItems.SelectedIndex].ToString();
-                int slashPos = selText.IndexOf(" - ", 0) + 1; 
-                selText = selText.Substring(0, slashPos - 1);
-                m_djConsole.MidiDjConsole.ProfileLedMidiCommandGet(selText, ref statusByte, 
-                        ref dataByte1, ref blinkCmd, ref blinkMidiDestinationCode, 
-                        ref blinkStatusByte, ref blinkDataByte1, ref blinkDataByte2);
+                int separatorPos = selText.IndexOf(" - ", 0);
+                selText = selText.Substring(0, separatorPos);
+                m_djConsole.MidiDjConsole.ProfileLedMidiCommandGet(selText, ref commandOn, 
+                        ref commandOff, ref blinkCmd, ref midiChannel, 
+                        ref dataOn, ref dataOff, ref dataBlink);
                 if (blinkCmd == 0)
                 {
                   this.CommandBlinkNative.Enabled = false;
