@@ -89,7 +89,7 @@ namespace ActiveDjConsoleNetApi
             // Packs as 0x00BBGGRR, red in the low byte; e.g. R=0x12, G=0x34, B=0x56 gives
             // 0x563412. Alpha is dropped, so the result is never negative and cannot collide with
             // the -1 used for Empty.
-            return 0 | color.R | (color.G << 8) | (color.B << 16);
+            return color.R | (color.G << 8) | (color.B << 16);
         }
 
         internal bool GetRGB(int colorRGB, out int red, out int green, out int blue)
@@ -107,9 +107,9 @@ namespace ActiveDjConsoleNetApi
 
             // Inverse of ColorToInt: red is the low byte, blue the third byte; e.g. 0x563412 gives
             // red 0x12, green 0x34, blue 0x56.
-            red   = (int)(colorRGB & 0x000000FF);
-            green = (int)((colorRGB & 0x0000FF00) >> 8);
-            blue  = (int)((colorRGB & 0x00FF0000) >> 16);
+            red   = colorRGB & 0x000000FF;
+            green = (colorRGB & 0x0000FF00) >> 8;
+            blue  = (colorRGB & 0x00FF0000) >> 16;
             return true;
         }
 

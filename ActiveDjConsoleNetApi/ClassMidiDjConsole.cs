@@ -181,14 +181,15 @@ namespace ActiveDjConsoleNetApi
         }
 
         /// <summary>
-        /// The type argument -1 counts items of every type. ProfileTypedItemCountGet uses the same
-        /// engine call with a specific type instead.
+        /// The type argument DJC_ITEM_TYPE_ALL counts items of every type. ProfileTypedItemCountGet
+        /// uses the same engine call with a specific type instead.
         /// </summary>
         public enumDjcErrorCodes ProfileItemCountGet(ref int nCount)
         {
             m_djConsole.m_nLastError =
                 (enumDjcErrorCodes)m_djConsole.DJC.MidiDjConsoleProfileItemCountGet(
-                                                m_djConsole.m_nId, -1, ref nCount);
+                                                m_djConsole.m_nId,
+                                                (Int16)enumDjConsoleItemType.DJC_ITEM_TYPE_ALL, ref nCount);
 
             return m_djConsole.m_nLastError;
         }
@@ -200,7 +201,7 @@ namespace ActiveDjConsoleNetApi
             char[] pChr  = new char[1024];
             int nBufLen = 1024; // Max size
 
-            int nRet = m_djConsole.DJC.MidiDjConsoleProfileItemNameGet(m_djConsole.m_nId, -1,
+            int nRet = m_djConsole.DJC.MidiDjConsoleProfileItemNameGet(m_djConsole.m_nId, (Int16)enumDjConsoleItemType.DJC_ITEM_TYPE_ALL,
                                                        nIndex, pChr, ref nBufLen);
 
             if (nRet == 0)

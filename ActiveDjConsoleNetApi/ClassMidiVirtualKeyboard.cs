@@ -134,40 +134,31 @@ namespace ActiveDjConsoleNetApi
             m_djConsole.m_nLastError =
                 (enumDjcErrorCodes)m_djConsole.DJC.MidiKeyboardGetSettings((int)hWndKeyboard,
                                                              ref settingsTemp);
-            int nIntTemp = settingsTemp.colorBackground;
-            m_djConsole.GetRGB(nIntTemp, out r, out g, out b);
+            m_djConsole.GetRGB(settingsTemp.colorBackground, out r, out g, out b);
             settings.colorBackground = System.Drawing.Color.FromArgb(255, r, g, b);
 
-            nIntTemp = settingsTemp.colorWhiteKeys;
-            m_djConsole.GetRGB(nIntTemp, out r, out g, out b);
+            m_djConsole.GetRGB(settingsTemp.colorWhiteKeys, out r, out g, out b);
             settings.colorWhiteKeys = System.Drawing.Color.FromArgb(255, r, g, b);
 
-            nIntTemp = settingsTemp.colorBlackKeys;
-            m_djConsole.GetRGB(nIntTemp, out r, out g, out b);
+            m_djConsole.GetRGB(settingsTemp.colorBlackKeys, out r, out g, out b);
             settings.colorBlackKeys = System.Drawing.Color.FromArgb(255, r, g, b);
 
-            nIntTemp = settingsTemp.colorWhiteKeysBorders;
-            m_djConsole.GetRGB(nIntTemp, out r, out g, out b);
+            m_djConsole.GetRGB(settingsTemp.colorWhiteKeysBorders, out r, out g, out b);
             settings.colorWhiteKeysBorders = System.Drawing.Color.FromArgb(255, r, g, b);
 
-            nIntTemp = settingsTemp.colorBlackKeysBorders;
-            m_djConsole.GetRGB(nIntTemp, out r, out g, out b);
+            m_djConsole.GetRGB(settingsTemp.colorBlackKeysBorders, out r, out g, out b);
             settings.colorBlackKeysBorders = System.Drawing.Color.FromArgb(255, r, g, b);
 
-            nIntTemp = settingsTemp.colorWhiteKeysPressed;
-            m_djConsole.GetRGB(nIntTemp, out r, out g, out b);
+            m_djConsole.GetRGB(settingsTemp.colorWhiteKeysPressed, out r, out g, out b);
             settings.colorWhiteKeysPressed = System.Drawing.Color.FromArgb(255, r, g, b);
 
-            nIntTemp = settingsTemp.colorBlackKeysPressed;
-            m_djConsole.GetRGB(nIntTemp, out r, out g, out b);
+            m_djConsole.GetRGB(settingsTemp.colorBlackKeysPressed, out r, out g, out b);
             settings.colorBlackKeysPressed = System.Drawing.Color.FromArgb(255, r, g, b);
 
-            nIntTemp = settingsTemp.colorWhiteKeysPressedBorders;
-            m_djConsole.GetRGB(nIntTemp, out r, out g, out b);
+            m_djConsole.GetRGB(settingsTemp.colorWhiteKeysPressedBorders, out r, out g, out b);
             settings.colorWhiteKeysPressedBorders = System.Drawing.Color.FromArgb(255, r, g, b);
 
-            nIntTemp = settingsTemp.colorBlackKeysPressedBorders;
-            m_djConsole.GetRGB(nIntTemp, out r, out g, out b);
+            m_djConsole.GetRGB(settingsTemp.colorBlackKeysPressedBorders, out r, out g, out b);
             settings.colorBlackKeysPressedBorders = System.Drawing.Color.FromArgb(255, r, g, b);
 
             return m_djConsole.m_nLastError;

@@ -113,11 +113,11 @@ namespace PianoKeyboard
             else
             {
                 // A zero id means no device of that kind was removed.
-                if (nDisconnectedInputDevice != (short)0)
+                if (nDisconnectedInputDevice != 0)
                 {
                     Console.WriteLine("Input MIDI device removed: " + m_djConsole.MidiDevices.InfoGetByUniqueId(true, nDisconnectedInputDevice, enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId));
                 }
-                if (nDisconnectedOutputDevice != (short)0)
+                if (nDisconnectedOutputDevice != 0)
                 {
                     Console.WriteLine("Output MIDI device removed: " + m_djConsole.MidiDevices.InfoGetByUniqueId(false, nDisconnectedOutputDevice, enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId));
                 }
@@ -216,7 +216,7 @@ namespace PianoKeyboard
             // CommandConnectDevices_Click passes to Open through SelectedIndex.
             for (short i = 0; i < nDevices; i++)
             {
-                sName = m_djConsole.MidiDevices.InfoGet(true, (int)i, enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId);
+                sName = m_djConsole.MidiDevices.InfoGet(true, i, enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId);
                 ComboMidiInputs.Items.Add(sName);
             }
             if (nDevices > 0)
@@ -236,7 +236,7 @@ namespace PianoKeyboard
             m_djConsole.MidiDevices.CountGet(false, ref nDevices);
             for (short i = 0; i < nDevices; i++)
             {
-                sName = m_djConsole.MidiDevices.InfoGet(false, (int)i, enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId);
+                sName = m_djConsole.MidiDevices.InfoGet(false, i, enumInfoStringType.INFO_STRING_TYPE_PRODUCT, ref nVendorId, ref nProductId);
                 ComboMidiOutputs.Items.Add(sName);
             }
             if (nDevices > 0)
@@ -326,7 +326,7 @@ namespace PianoKeyboard
             EnumMidiDevices();
 
             //create the virtual piano keyboard (notes 36 to 83) and position it
-            m_hWndPianoKeyboard = m_djConsole.MidiVirtualKeyboard.Create(this.Handle, PicturePiano.Left, PicturePiano.Top, PicturePiano.Width, PicturePiano.Height, (short)36, (short)83, true, enumDjcMidiKeyboardOrientations.MIDI_KEYBOARD_ORIENT_HORIZONTAL);
+            m_hWndPianoKeyboard = m_djConsole.MidiVirtualKeyboard.Create(this.Handle, PicturePiano.Left, PicturePiano.Top, PicturePiano.Width, PicturePiano.Height, 36, 83, true, enumDjcMidiKeyboardOrientations.MIDI_KEYBOARD_ORIENT_HORIZONTAL);
 
             // Read, change, write back, so every setting other than the two pressed-key colors
             // keeps its current value.
@@ -393,7 +393,7 @@ namespace PianoKeyboard
             enumDjcErrorCodes djError = enumDjcErrorCodes.ERR_DJC_NOERROR;
 
             //open Midi input device
-            djError = (enumDjcErrorCodes)m_djConsole.MidiDevices.Open(true, ComboMidiInputs.SelectedIndex, ref m_nIdInputDevice);
+            djError = m_djConsole.MidiDevices.Open(true, ComboMidiInputs.SelectedIndex, ref m_nIdInputDevice);
             // On failure nothing is left open and no receive callback is registered.
             if (djError != enumDjcErrorCodes.ERR_DJC_NOERROR)
             {
@@ -406,7 +406,7 @@ namespace PianoKeyboard
             m_djConsole.MidiDevices.InputEventFilterSet(m_nIdInputDevice, arFilter, 1);
 
             //open MIDI output device
-            djError = (enumDjcErrorCodes)m_djConsole.MidiDevices.Open(false, ComboMidiOutputs.SelectedIndex, ref m_nIdOutputDevice);
+            djError = m_djConsole.MidiDevices.Open(false, ComboMidiOutputs.SelectedIndex, ref m_nIdOutputDevice);
             // On failure the input device is closed again, so nothing is left open.
             if (djError != enumDjcErrorCodes.ERR_DJC_NOERROR)
             {

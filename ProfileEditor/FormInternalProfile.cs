@@ -7,8 +7,7 @@ namespace ProfileEditor
     public partial class FormInternalProfile : Form
     {
         /// <summary>
-        /// Must be set before the form loads, since Load and OK cast it to
-        /// ActiveDjConsoleNetApiObj.
+        /// Must be set before the form loads, since Load and OK use it.
         /// </summary>
         internal ActiveDjConsoleNetApi.ActiveDjConsoleNetApi m_djConsole;
 
@@ -21,14 +20,14 @@ namespace ProfileEditor
         {
             int iProfileCount = 0;
 
-            ((ActiveDjConsoleNetApiObj)m_djConsole).MidiDjConsole.ProfileInternalCountGet(ref iProfileCount);
+            m_djConsole.MidiDjConsole.ProfileInternalCountGet(ref iProfileCount);
             if (iProfileCount > 0)
             {
                 // Each combo index equals its profile's enumInternalProfiles value, which OK
                 // relies on.
                 for (short shCount = 0; shCount < iProfileCount; shCount++)
                 {
-                    ComboProfiles.Items.Add(((ActiveDjConsoleNetApiObj)m_djConsole).MidiDjConsole.ProfileInternalNameGet((enumInternalProfiles)shCount));
+                    ComboProfiles.Items.Add(m_djConsole.MidiDjConsole.ProfileInternalNameGet((enumInternalProfiles)shCount));
                 }
                 ComboProfiles.SelectedIndex = 0;
             }
@@ -39,7 +38,7 @@ namespace ProfileEditor
             // With no profiles the list stays empty and the index is -1, so OK only closes.
             if (ComboProfiles.SelectedIndex >= 0)
             {
-                ((ActiveDjConsoleNetApiObj)m_djConsole).MidiDjConsole.ProfileInternalLoad((enumInternalProfiles)ComboProfiles.SelectedIndex);
+                m_djConsole.MidiDjConsole.ProfileInternalLoad((enumInternalProfiles)ComboProfiles.SelectedIndex);
             }
             Close();
         }

@@ -21,7 +21,7 @@ namespace ProfileEditor
         public const int ES_NUMBER = 0x2000;
 
         [System.Runtime.InteropServices.DllImport("user32", EntryPoint = "SetWindowLongA", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true, ExactSpelling = true)] 
-        public static extern int SetWindowLong(int hWnd,int nIndex,int dwNewint32);
+        public static extern int SetWindowLong(int hWnd,int nIndex,int dwNewLong);
             
         [System.Runtime.InteropServices.DllImport("user32", EntryPoint = "GetWindowLongA", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true, ExactSpelling = true)]
         public static extern int GetWindowLong(int hWnd,int nIndex);

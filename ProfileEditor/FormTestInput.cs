@@ -14,9 +14,7 @@ namespace ProfileEditor
 		/// </summary>
 		public static string HexFormatted ( int nDeciValue , short nLengthStr ) 
 		{
-			string cResultStr;
-			cResultStr = ((int) nDeciValue).ToString ( "X2" );
-			return cResultStr;
+			return nDeciValue.ToString ( "X2" );
 		}
 		#endregion 
 

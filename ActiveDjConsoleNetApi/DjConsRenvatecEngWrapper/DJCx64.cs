@@ -21,10 +21,10 @@ namespace DjConsRenvatecEngWrapper
         /// </summary>
         [DllImport("DjConsRenvatecEng64.dll")]
         [return: MarshalAs(UnmanagedType.I1)]
-        internal static extern bool djcDotNetInit(nint hWndCtrl, string szInitString);
+        internal static extern bool djcDotNetInit(IntPtr hWndCtrl, string szInitString);
 
         [DllImport("DjConsRenvatecEng64.dll")]
-        internal static extern void djcDotNetExit(nint hWndCtrl);
+        internal static extern void djcDotNetExit(IntPtr hWndCtrl);
 
         /// <summary>
         /// This also returns a one-byte bool, as djcDotNetInit does. szProductKey is converted to
@@ -398,12 +398,12 @@ namespace DjConsRenvatecEngWrapper
 
         #region Interface djcWrapper methods
 
-        public bool DotNetInit(nint hWndCtrl, String szInitString)
+        public bool DotNetInit(IntPtr hWndCtrl, String szInitString)
         {
             return djcDotNetInit(hWndCtrl, szInitString);
         }
 
-        public void DotNetExit(nint hWndCtrl)
+        public void DotNetExit(IntPtr hWndCtrl)
         {
             djcDotNetExit(hWndCtrl);
         }
