@@ -10,7 +10,7 @@ using Xunit;
 namespace ActiveDjConsoleNetApi.Tests
 {
     /// <summary>
-    /// The library's jobs L1 to L10, called as the programs call it, on the engine stand-in.
+    /// What the library offers, called as the programs call it, on the engine stand-in.
     /// </summary>
     public class LibraryTests : IDisposable
     {
@@ -60,7 +60,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void L1_LifeCycle()
+        public void LifeCycle()
         {
             Assert.Equal(enumDjcErrorCodes.ERR_DJC_ALREADY_INITIALIZED, api.Init());
             api.Dispose();
@@ -79,7 +79,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void L2_DeviceList()
+        public void DeviceList()
         {
             int count = 0, vendor = 0, product = 0;
             Assert.Equal(enumDjcErrorCodes.ERR_DJC_NOERROR, api.MidiDevices.CountGet(false, ref count));
@@ -112,7 +112,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void L3_DeviceInputOutput()
+        public void DeviceInputOutput()
         {
             short input = Open(true, 0), output = Open(false, 0), synth = Open(false, 1);
             Assert.True(api.MidiDevices.IsOpened(input));
@@ -151,7 +151,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void L4_Console()
+        public void ConsoleConnectionAndEvents()
         {
             AddButtonAndRange();
             short input = Open(true, 0), output = Open(false, 0), inId = 0, outId = 0;
@@ -183,7 +183,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void L5_ProfileItemsAndInfo()
+        public void ProfileItemsAndInfo()
         {
             var c = api.MidiDjConsole;
             AddButtonAndRange();
@@ -221,7 +221,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void L6_MidiMappings()
+        public void MidiMappings()
         {
             var c = api.MidiDjConsole;
             AddButtonAndRange();
@@ -247,7 +247,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void L7_ProfileFiles()
+        public void ProfileFiles()
         {
             var c = api.MidiDjConsole;
             AddButtonAndRange();
@@ -281,7 +281,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void L8_Outputs()
+        public void Outputs()
         {
             var c = api.MidiDjConsole;
             c.ProfileItemAdd("Loop", enumDjConsoleItemType.DJC_ITEM_TYPE_LED, "", "");
@@ -306,7 +306,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void L9_DisplaySegments()
+        public void DisplaySegments()
         {
             var c = api.MidiDjConsole;
             Assert.False(c.DisplaySegmentManagementAvailable());
@@ -342,7 +342,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void L10_VirtualKeyboard()
+        public void VirtualKeyboard()
         {
             var k = api.MidiVirtualKeyboard;
             IntPtr keyboard = k.Create(IntPtr.Zero, 0, 0, 400, 80, 36, 83, true, enumDjcMidiKeyboardOrientations.MIDI_KEYBOARD_ORIENT_HORIZONTAL);

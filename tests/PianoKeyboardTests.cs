@@ -10,7 +10,7 @@ using Xunit;
 namespace ActiveDjConsoleNetApi.Tests
 {
     /// <summary>
-    /// The piano keyboard sample's jobs K1 to K5, through Form1 as the program runs it.
+    /// What the piano keyboard sample offers, through Form1 as the program runs it.
     /// </summary>
     public class PianoKeyboardTests : IDisposable
     {
@@ -45,7 +45,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void K1_Start()
+        public void Start()
         {
             Assert.Equal(new object[] { "Console" }, form.ComboMidiInputs.Items.Cast<object>());
             Assert.Equal(new object[] { "Console", "Synth" }, form.ComboMidiOutputs.Items.Cast<object>());
@@ -61,7 +61,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void K2_ConnectForwardAndDisconnect()
+        public void ConnectForwardAndDisconnect()
         {
             Connect();
             rig.Send("F0 01 F7");
@@ -83,7 +83,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void K3_ComputerKeysInBothOctaves()
+        public void ComputerKeysInBothOctaves()
         {
             Connect();
             Key(Keys.Z, true);
@@ -96,7 +96,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void K4_Presets()
+        public void Presets()
         {
             form.ComboPresets.SelectedIndex = 3;
             Assert.Empty(rig.Lines());
@@ -106,7 +106,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void K5_ResetAndDevicesChanged()
+        public void ResetAndDevicesChanged()
         {
             Connect();
             Modal.Call(form, "CommandReset_Click");

@@ -9,7 +9,7 @@ using Xunit;
 namespace ActiveDjConsoleNetApi.Tests
 {
     /// <summary>
-    /// The profile editor's jobs P1 to P11, through FormMain and its dialogs as the program runs
+    /// What the profile editor offers, through FormMain and its dialogs as the program runs
     /// them. Modal windows are answered by Modal.
     /// </summary>
     public class ProfileEditorTests : IDisposable
@@ -80,7 +80,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void P1_StartListsTheDevices()
+        public void StartListsTheDevices()
         {
             Assert.Equal(new object[] { "Console" }, form.ComboMidiInputs.Items.Cast<object>());
             Assert.Equal(new object[] { "Console", "Synth" }, form.ComboMidiOutputs.Items.Cast<object>());
@@ -97,7 +97,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void P2_ConnectAndDisconnect()
+        public void ConnectAndDisconnect()
         {
             Connect();
             Assert.Equal("Disconnect DJ Console", form.CheckConnect.Text);
@@ -116,7 +116,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void P3_AddItemsTypedAndDetected()
+        public void AddItemsTypedAndDetected()
         {
             Connect();
             WithItemDialog(() => Modal.Call(form, "CommandAddItem_Click"), item =>
@@ -206,7 +206,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void P4_EditRemoveAndRemoveAll()
+        public void EditRemoveAndRemoveAll()
         {
             AddItems();
             form.ListItems.SelectedIndex = 0;
@@ -238,7 +238,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void P5_TypeFilters()
+        public void TypeFilters()
         {
             AddItems();
             Assert.Equal(6, List.Length);
@@ -275,7 +275,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void P6_ProfileSaveNewLoad()
+        public void ProfileSaveNewLoad()
         {
             AddItems();
             Item.m_bItemAddedOrModified = true;
@@ -345,7 +345,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void P7_InputTestWindow()
+        public void InputTestWindow()
         {
             AddItems();
             Connect();
@@ -367,7 +367,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void P8_OutputTestWindow()
+        public void OutputTestWindow()
         {
             AddItems();
             Connect();
@@ -393,7 +393,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void P9_DisplaySegmentsTestWindow()
+        public void DisplaySegmentsTestWindow()
         {
             Connect();
             Modal.Run(() => Modal.Call(form, "mnuTestStartDisplaySegments_Click"), f =>
@@ -423,7 +423,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void P10_GuideAndAbout()
+        public void GuideAndAbout()
         {
             Modal.Run(() => Modal.Call(form, "mnuHelpGuide_Click"), f =>
             {
@@ -435,7 +435,7 @@ namespace ActiveDjConsoleNetApi.Tests
         }
 
         [Fact]
-        public void P11_DevicesChangedPrompt()
+        public void DevicesChangedPrompt()
         {
             // With no input left the list is greyed; a new input enables it again.
             File.WriteAllLines(rig.PortsFile, File.ReadAllLines(rig.PortsFile).Where(l => !l.StartsWith("in")));
