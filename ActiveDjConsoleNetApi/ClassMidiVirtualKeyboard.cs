@@ -56,19 +56,19 @@ namespace ActiveDjConsoleNetApi
                                     Int32 nHeight, Int16 nLowNote, Int16 nHighNote, Boolean bSendEventNotif,
                                     enumDjcMidiKeyboardOrientations nOrientation)
         {
-            IntPtr IntH =
+            IntPtr hKeyboard =
                 (IntPtr)m_djConsole.DJC.MidiKeyboardCreate((int)hWndParent, m_djConsole.m_nId,
                                            nLeft, nTop, nWidth, nHeight,
                                            nLowNote, nHighNote, bSendEventNotif, (Int16)nOrientation);
-            if (IntH == IntPtr.Zero)
+            if (hKeyboard == IntPtr.Zero)
             {
                 m_djConsole.m_nLastError = (enumDjcErrorCodes)m_djConsole.DJC.GetLastError();
-                return IntH;
+                return hKeyboard;
             }
             else
             {
                 m_djConsole.m_nLastError = enumDjcErrorCodes.ERR_DJC_NOERROR;
-                return IntH;
+                return hKeyboard;
             }
         }
 
