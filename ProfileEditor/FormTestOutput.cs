@@ -7,8 +7,8 @@ namespace ProfileEditor
 {
     /// <summary>
     /// Test window for profile outputs. LEDs and buttons with led share ListLedItems, and display
-    /// elements go in ListDisplayElements. Each row reads "name - long name", and the handlers recover the
-    /// name from that text.
+    /// elements go in ListDisplayElements. Each row reads "name - long name", and the handlers
+    /// recover the name from that text.
     /// </summary>
     public class FormTestOutput : System.Windows.Forms.Form
 	{       
